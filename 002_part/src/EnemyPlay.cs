@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Patrols between p1 and p2 and, once callRotate runs, stops patrolling and keeps turning toward
+/// the player to fire.
+/// </summary>
+[Serializable]
+public class EnemyPlay : MonoBehaviour
+{
+    public GameObject lazer_Pref;
+
+    public float fireRate;
+
+    public float nextShot;
+
+    public Transform frnd;
+
+    public Transform[] frndArray;
+
+    public Transform target;
+
+    public int moveSpeed;
+
+    public int rotationSpeed;
+
+    public int maxDistance;
+
+    public Transform ME;
+
+    public float frndDistance;
+
+    public float range;
+
+    /// <summary>
+    /// Boxed Quaternion; Attack casts it back to restore the starting facing.
+    /// </summary>
+    public object getIntial;
+
+    public Vector3 targetPos;
+
+    public float speed;
+
+    private Vector3 dir;
+
+    private float direction;
+
+    public bool ready;
+
+    public bool reverse;
+
+    public GameObject p1;
+
+    public GameObject p2;
+
+    public GUITexture healthbar;
+
+    public bool die;
+
+    public EnemyPlay() {
+        fireRate = (float)0.5;
+        nextShot = (float)0.01;
+        moveSpeed = 2;
+        rotationSpeed = 1;
+        range = (float)100;
+        speed = (float)1;
+    }
+
+    public void Awake() { 
+        ME = transform;
+    }
+
+    public void Start() {
+        GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
+        target = gameObject.transform;
+        targetPos = target.transform.position;
+        getIntial = ME.rotation;
+        ready = true;
+        Debug.Log("P" + p1.transform.position);
+    }
+
+    public void Update() {
+        if (!die) {
+            // Starts a new coroutine every frame; those reaching a wait stay alive in parallel, so
+            // several can later set ready or move in the same frame.
+            StartCoroutine(move());
+        }
+    }
+
+    public void Attack() {        
+        // Reads indexes 0 and 1 only, so frndArray needs at least two entries; only the distance
+        // to index 1 is kept after the loop.
+        for (var i = (float)0; i <= 1; i = i + 1) {
+            frndDistance = Vector3.Distance(ME.position, frndArray[(int)i].transform.position);
+        }
+        if (frndDistance < range) {
+            ME.rotation = Quaternion.Slerp(ME.rotation, Quaternion.LookRotation(target.position - ME.position), rotationSpeed * Time.deltaTime);
+        } else {
+            transform.rotation = (Quaternion)getIntial;
+        }
+    }
+
+    public IEnumerator move() {
+        var bool0 = true;
+        animation.wrapMode = WrapMode.Loop;
+        animation.Play("Walk");
+        animation["Walk"].speed = (float)0.8;
+        if (ready == bool0) {
+            // Forces p1's yaw to 230 degrees each frame before its rotation is copied, which
+            // undoes the value written at p2.
+            p1.transform.eulerAngles = new Vector3(0, (float)230, 0);
+            ME.rotation = p1.transform.rotation;
+            transform.position = Vector3.MoveTowards(transform.position, p1.transform.position, speed * Time.deltaTime);
+        }
+        if (transform.position == p1.transform.position) {
+            // Cleared before the wait, so this call and later ones head for p2 at once instead of
+            // pausing.
+            ready = false;
+            animation.Play("Idle");
+            yield return new WaitForSeconds((float)3);
+        }
+        if (!ready) {            
+            animation.Play("Walk");
+            animation["Walk"].speed = (float)0.8;
+            ME.rotation = p2.transform.rotation;
+            transform.position = Vector3.MoveTowards(transform.position, p2.transform.position, speed * Time.deltaTime);
+        }
+        if (transform.position == p2.transform.position) {
+            p1.transform.eulerAngles = new Vector3(10, (float)200, 0);
+            animation.Play("Idle");
+            yield return new WaitForSeconds((float)3);
+            // Only set after the 3 second wait, so the walk back to p1 starts late.
+            ready = true;
+        }
+    }
+
+    public void reverseMove() {
+        ME.rotation = p1.transform.rotation;
+        transform.position = Vector3.MoveTowards(transform.position, p1.transform.position, speed * Time.deltaTime);
+        Debug.Log("reverseMove");
+        Debug.Log(reverse);
+    }
+
+    public void Rotate() {        
+        ME.rotation = Quaternion.Slerp(ME.rotation, Quaternion.LookRotation(target.position - ME.position), rotationSpeed * Time.deltaTime);
+        animation.Play("StandingFire", PlayMode.StopAll);
+    }
+
+    public void callRotate() {
+        // Setting die stops Update from starting new patrol coroutines; ones already running still
+        // go on.
+        InvokeRepeating("Rotate", (float)0.01, (float)0.01);           
+        die = true;
+        Debug.Log("SENDDDDDDDDDDD");
+    }
+
+    public void OnCollisionEnter(Collision collision) {        
+        if (collision.gameObject.tag == "lazer") {
+            Debug.Log("collision");
+            // Each laser hit shrinks the health bar's x scale by 0.02, so 50 hits take a scale of
+            // 1 to 0; it can fall below 0.
+            var x0 = healthbar.transform.localScale.x - (float)0.02;
+            var v0 = healthbar.transform.localScale;
+            v0.x = x0;
+            healthbar.transform.localScale = v0;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; attaching it adds no behaviour.
+/// </summary>
+[System.Serializable]
+public class MissionCompleted : MonoBehaviour
+{
+}
