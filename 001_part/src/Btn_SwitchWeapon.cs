@@ -41,9 +41,9 @@ public class Btn_SwitchWeapon : MonoBehaviour {
 		}
 	}
 	
-	private GameObject crosshairTexture;
-	private GameObject crosshairTextureSmall;
-	private GameObject gunCamera;
+	public GameObject crosshairTexture;
+	public GameObject crosshairTextureSmall;
+	public GameObject gunCamera;
 	
 	public FPS_Input.Button btnInfo = new FPS_Input.Button();
 	public SwitchWeaponBtn switchBtn = new SwitchWeaponBtn();
@@ -110,7 +110,7 @@ public class Btn_SwitchWeapon : MonoBehaviour {
 			
 		    gunCamera.SetActive(true);
 		
-			Camera.main.fieldOfView = 20;
+			Camera.main.fieldOfView = 60;
 		}
 		
 	Debug.Log("fdfdfdfdffdfdfdfdf");

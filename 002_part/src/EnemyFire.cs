@@ -33,9 +33,18 @@ public class EnemyFire : MonoBehaviour
         PlayerPrefs.GetInt("ON");
     }
 
+    /// <summary>
+    /// Fires a Bullet from fireSpot every fireRate seconds until the game is over.
+    /// </summary>
     public void Update() {            
         if (is_game_over) {
                 
+        } else if (!(Time.time < nextShot)) {
+            Instantiate(Bullet, fireSpot.transform.position, fireSpot.transform.rotation);
+            nextShot = Time.time + fireRate;
+            if (PlayerPrefs.GetInt("ON") == 0) {
+                audio.PlayOneShot(fireSound);
+            }
         }
     }
 }

@@ -1,0 +1,8 @@
+/// <summary>
+/// What an EnumButton does.
+/// </summary>
+public enum btns
+{
+    Play,
+    next
+}
