@@ -26,6 +26,7 @@ public abstract class SniperWeapon : MonoBehaviour
     public float fireRate = 0.1f;
     public float range = 1000f;
     public int bulletsPerMag = 50;
+    public int damage = 50;
     public float bullet_distance = 5f;
     public float frndrange = 100f;
     // Seconds left on a timed level, seconds spent on one that counts up.
@@ -165,6 +166,8 @@ public abstract class SniperWeapon : MonoBehaviour
         for (int i = 0; i < enemy.Length; i++)
             if (Vector3.Distance(hit.point, enemy[i].transform.position) < bullet_distance)
                 GameObject.Find("Enemy" + (i + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+        // What takes damage (the zombies of level 10) hears of the hit.
+        hit.transform.gameObject.SendMessage("ApplyDamage", (float)damage, SendMessageOptions.DontRequireReceiver);
         if (hit.transform.tag == "Untagged")
             Mark(untagged, hit, contactRotation);
         if (hit.transform.tag == "Wall")
