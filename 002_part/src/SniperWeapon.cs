@@ -72,6 +72,7 @@ public abstract class SniperWeapon : MonoBehaviour
     {
         zeroBullet = false;
         time_End = false;
+        bulletUsed = 0;
         timeCounter = true;
         GameObject.Find("FPS Player Mobile").SendMessage("stand_Rot", SendMessageOptions.DontRequireReceiver);
         if (PlayerPrefs.GetInt("ON") == 0)
