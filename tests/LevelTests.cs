@@ -487,7 +487,7 @@ public class LevelTests : Scene
 	{
 		Level l = Build ("counterStrike3", 3, typeof (SniperMan3), typeof (player_Health3), 2);
 		GameObject stop = Obj ("Bus stop");
-		stop.AddComponent<BoxCollider> ().isTrigger = true;
+		stop.AddComponent<BoxCollider> ();
 		stop.AddComponent<BusStop> ();
 		stop.SetActive (true);
 		GameObject car = Box ("Car", "Car", -50), bus = Box ("Bus 1(Clone)", "Vehicle", -60);

@@ -111,7 +111,6 @@ namespace UnityEngine
 	{
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
-		public bool isTrigger;
 
 		internal override bool Meets (Ray ray, out float distance, out Vector3 normal)
 		{
@@ -159,10 +158,9 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
-		public float mass = 1;
 
 		/// <summary>Pushes the body away from the explosion: full force at its centre, none past
-		/// radius (a radius of 0 reaches everywhere); the push lands in velocity.</summary>
+		/// radius (a radius of 0 reaches everywhere); the push lands in velocity, as on a body of mass 1.</summary>
 		public void AddExplosionForce (float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
 			Vector3 away = transform.position - (explosionPosition - Vector3.up * upwardsModifier);
@@ -170,7 +168,7 @@ namespace UnityEngine
 			if (explosionRadius > 0 && distance > explosionRadius)
 				return;
 			float falloff = explosionRadius > 0 ? 1 - distance / explosionRadius : 1;
-			velocity += away.normalized * (explosionForce * falloff / mass);
+			velocity += away.normalized * (explosionForce * falloff);
 		}
 	}
 

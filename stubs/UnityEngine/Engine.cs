@@ -304,12 +304,12 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None, Escape, Z }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
-		static readonly HashSet<string> keys = new HashSet<string> (), keysBefore = new HashSet<string> ();
-		static readonly HashSet<string> keysNow = new HashSet<string> (), keysBeforeNow = new HashSet<string> ();
+		// What the host holds, what this frame sees, and what the frame before saw.
+		static readonly HashSet<string> keys = new HashSet<string> (), keysNow = new HashSet<string> (), keysBefore = new HashSet<string> ();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float> ();
 		static Touch[] next = new Touch[0];
 		static GameObject[] pressed = new GameObject[0];
@@ -343,8 +343,8 @@ namespace UnityEngine
 		public static bool GetKey (KeyCode key) { return GetKey (Name (key)); }
 		public static bool GetKey (string name) { return keysNow.Contains (name); }
 		public static bool GetKeyDown (KeyCode key) { return GetKeyDown (Name (key)); }
-		public static bool GetKeyDown (string name) { return keysNow.Contains (name) && !keysBeforeNow.Contains (name); }
-		public static bool GetKeyUp (string name) { return !keysNow.Contains (name) && keysBeforeNow.Contains (name); }
+		public static bool GetKeyDown (string name) { return keysNow.Contains (name) && !keysBefore.Contains (name); }
+		public static bool GetKeyUp (string name) { return !keysNow.Contains (name) && keysBefore.Contains (name); }
 		public static bool GetButton (string name) { return GetKey (name); }
 		public static bool GetButtonDown (string name) { return GetKeyDown (name); }
 		public static bool GetMouseButtonDown (int button) { return GetKeyDown ("mouse " + button); }
@@ -361,8 +361,6 @@ namespace UnityEngine
 			next = new Touch[0];
 			keysNow.Clear ();
 			keysNow.UnionWith (keys);
-			keysBeforeNow.Clear ();
-			keysBeforeNow.UnionWith (keysBefore);
 		}
 
 		internal static void EndFrame ()
@@ -380,7 +378,7 @@ namespace UnityEngine
 					.Where (g => g.GetComponent<GUITexture> () != null && g.GetComponent<GUITexture> ().HitTest (mousePosition)).ToArray ();
 				foreach (GameObject g in pressed)
 					g.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
-			} else if (!GetKey ("mouse 0") && keysBeforeNow.Contains ("mouse 0")) {
+			} else if (GetKeyUp ("mouse 0")) {
 				foreach (GameObject g in pressed)
 					g.SendMessage ("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				pressed = new GameObject[0];
@@ -392,7 +390,6 @@ namespace UnityEngine
 			keys.Clear ();
 			keysBefore.Clear ();
 			keysNow.Clear ();
-			keysBeforeNow.Clear ();
 			axes.Clear ();
 			next = touches = new Touch[0];
 			pressed = new GameObject[0];

@@ -257,29 +257,15 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		Vector3 localPositionValue;
-		Quaternion localRotationValue = Quaternion.identity;
-		Vector3 localScaleValue = Vector3.one;
 		Transform parentValue;
 		internal readonly List<Transform> children = new List<Transform> ();
 
-		public Vector3 localPosition {
-			get { return localPositionValue; }
-			set { localPositionValue = value; }
-		}
-
-		public Quaternion localRotation {
-			get { return localRotationValue; }
-			set { localRotationValue = value; }
-		}
-
-		public Vector3 localScale {
-			get { return localScaleValue; }
-			set { localScaleValue = value; }
-		}
+		public Vector3 localPosition { get; set; }
+		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		public Vector3 localScale { get; set; } = Vector3.one;
 
 		internal Vector3 lossyScale {
-			get { return parentValue == null ? localScaleValue : Vector3.Scale (parentValue.lossyScale, localScaleValue); }
+			get { return parentValue == null ? localScale : Vector3.Scale (parentValue.lossyScale, localScale); }
 		}
 
 		/// <summary>Setting the parent keeps the world position and rotation.</summary>
@@ -309,21 +295,21 @@ namespace UnityEngine
 		internal void Place (Transform newParent, Vector3 localPos, Quaternion localRot, Vector3 scale)
 		{
 			SetParent (newParent);
-			localPositionValue = localPos;
-			localRotationValue = localRot;
-			localScaleValue = scale;
+			localPosition = localPos;
+			localRotation = localRot;
+			localScale = scale;
 		}
 
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 
 		public Vector3 position {
-			get { return parentValue == null ? localPositionValue : parentValue.TransformPoint (localPositionValue); }
-			set { localPositionValue = parentValue == null ? value : parentValue.InverseTransformPoint (value); }
+			get { return parentValue == null ? localPosition : parentValue.TransformPoint (localPosition); }
+			set { localPosition = parentValue == null ? value : parentValue.InverseTransformPoint (value); }
 		}
 
 		public Quaternion rotation {
-			get { return parentValue == null ? localRotationValue : parentValue.rotation * localRotationValue; }
-			set { localRotationValue = parentValue == null ? value : Quaternion.Inverse (parentValue.rotation) * value; }
+			get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }
+			set { localRotation = parentValue == null ? value : Quaternion.Inverse (parentValue.rotation) * value; }
 		}
 
 		public Vector3 eulerAngles {
@@ -351,7 +337,7 @@ namespace UnityEngine
 		/// <summary>Turns about the object's own axes, z then x then y, in degrees.</summary>
 		public void Rotate (float xAngle, float yAngle, float zAngle)
 		{
-			localRotation = localRotationValue * Quaternion.Euler (xAngle, yAngle, zAngle);
+			localRotation = localRotation * Quaternion.Euler (xAngle, yAngle, zAngle);
 		}
 	}
 
