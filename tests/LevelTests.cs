@@ -383,6 +383,17 @@ public class LevelTests : Scene
 		l = Build ("counterStrike7", 7, typeof (SniperMan7), typeof (player_Health7), 3, timer: 1);
 		Engine.Run (1.5f);
 		Lost (l, 0);
+		// Level 4 lost by time without a shot: on the first play, when no shot has set bulletUsed,
+		// and after a play with shots.
+		SniperMan4.bulletUsed = null;
+		l = Build ("counterStrike4", 4, typeof (SniperMan4), typeof (player_Health4), 2, timer: 1);
+		Engine.Run (1.5f);
+		Lost (l, 0);
+		l = Build ("counterStrike4", 4, typeof (SniperMan4), typeof (player_Health4), 2);
+		Shoot (l, -50);
+		l = Build ("counterStrike4", 4, typeof (SniperMan4), typeof (player_Health4), 2, timer: 1);
+		Engine.Run (1.5f);
+		Lost (l, 0);
 	}
 
 	/// <summary>Not yet over (unless at once), then over within 1.3 s: the game-over screen up, the gun hidden, no

@@ -466,16 +466,29 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void G20_rule_an_enemy_hit_alerts_the_enemies_within_range_of_it ()
+	public void G20_rule_an_enemy_hit_alerts_the_enemies_within_range_of_it_a_terrain_hit_none ()
 	{
 		Player ();
-		missile m = Rocket (Thing ("Ground", "terrain"), 10, 20, 300);
+		GameObject ground = Thing ("Ground", "terrain");
+		missile m = Rocket (ground, 10, 20, 300);
 		Engine.Step ();
 		Engine.Collide (m.gameObject, GameObject.Find ("enemy1"));
 		Engine.Run (0.1f);
 		Assert.True (m.gameObject == null);
 		Assert.True (GameObject.Find ("enemy1").animation.IsPlaying ("ShootStraight"));
 		Assert.True (GameObject.Find ("enemy2").animation.IsPlaying ("ShootStraight"));
+		Assert.True (GameObject.Find ("enemy3").animation.IsPlaying ("Idle1"));
+		NoErrors ();
+		// A terrain hit in a fresh level with the same enemies: the explosion, no alert, nothing logged.
+		Engine.Reset ();
+		Player ();
+		ground = Thing ("Ground", "terrain");
+		m = Rocket (ground, 10, 20, 300);
+		Engine.Step ();
+		Engine.Collide (m.gameObject, ground);
+		Engine.Run (0.1f);
+		Assert.True (m.gameObject == null);
+		Assert.NotNull (GameObject.Find ("Blast(Clone)"));
 		Assert.True (GameObject.Find ("enemy3").animation.IsPlaying ("Idle1"));
 		NoErrors ();
 	}

@@ -94,9 +94,10 @@ public class SniperMan4 : MonoBehaviour
 
     public virtual void Start()
     {
-      // Statics outlive scene loads, so kills, timeout and the empty flag from a previous run are
-      // reset here.
+      // Statics outlive scene loads, so kills, bullets used, timeout and the empty flag from a
+      // previous run are reset here.
       SniperMan4.time_End = false;
+      SniperMan4.bulletUsed = (object) 0;
       this.timeCounter = true;
       SniperMan4.zeroBullet = false;
       SniperMan4.killing4 = 0;

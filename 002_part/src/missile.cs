@@ -82,7 +82,7 @@ public class missile : MonoBehaviour
 				Debug.Log(RuntimeServices.op_Addition("hitedObject", gameObject));
 			}
 		}
-		for (int j = 0; j < enemy.Length; j++)
+		for (int j = 0; gameObject != null && j < enemy.Length; j++)
 		{
 			frndDistance = Vector3.Distance(gameObject.transform.position, enemy[j].transform.position);
 			Debug.Log(RuntimeServices.op_Addition("distance", frndDistance));
