@@ -422,6 +422,17 @@ public class MenuTests : Scene
 		Assert.False (Pause.isPaused);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Null (GameObject.Find ("pauseInter(Clone)"));
+		// The Android back key held for frames pauses once, and pressed again while paused not at all.
+		EnemyFire.is_game_over = false;
+		Application.platform = RuntimePlatform.Android;
+		Input.SetKey ("escape", true);
+		Engine.Run (0.1f);
+		Input.SetKey ("escape", false);
+		Engine.Step ();
+		Assert.True (Pause.isPaused);
+		GameObject.Find ("pauseInter(Clone)").name = "back ad";
+		Press ("escape");
+		Assert.Null (GameObject.Find ("pauseInter(Clone)"));
 		NoErrors ();
 	}
 

@@ -197,7 +197,7 @@ public class WorldTests : Scene
 		e.SendMessage ("hitCount");
 		Engine.Run (0.5f);
 		Assert.True (e.animation.IsPlaying ("AimDeath"));
-		Assert.Equal (WrapMode.Once, e.animation.wrapMode);
+		Assert.Equal (WrapMode.ClampForever, e.animation.wrapMode);
 		Assert.Equal (1, Sniper.killing1);
 		Assert.Equal (1, PlayerPrefs.GetInt ("killed"));
 		NoErrors ();
@@ -223,6 +223,29 @@ public class WorldTests : Scene
 		Assert.Equal (3, PlayerPrefs.GetInt ("killed"));
 		Assert.Equal (0, Sniper.killing1);
 		Assert.Equal (0, SniperMan7.killing7);
+		NoErrors ();
+	}
+
+	[Fact]
+	public void G15_rule_a_kill_before_any_alert_ends_the_patrol_and_the_death_pose_holds ()
+	{
+		Application.SetLoadedLevel ("counterStrike2", 2);
+		Player ();
+		Enemy3 e = Foe<Enemy3> ("Enemy3", Vector3.zero);
+		e.point1 = Spot (new Vector3 (2, 0, 0), 90);
+		e.point2 = Spot (new Vector3 (-2, 0, 0), 270);
+		Enemy_On_Car gunner = Foe<Enemy_On_Car> ("Gunner", new Vector3 (0, 2, 0));
+		Engine.Run (0.5f);
+		e.SendMessage ("hitCount");
+		gunner.SendMessage ("hitCount");
+		Engine.Step ();
+		Vector3 fell = e.transform.position;
+		Engine.Run (1);
+		Assert.Equal (fell, e.transform.position);
+		Assert.True (e.animation.IsPlaying ("AimDeath"));
+		Assert.Equal (WrapMode.ClampForever, e.animation.wrapMode);
+		Assert.True (gunner.animation.IsPlaying ("AimDeath"));
+		Assert.Equal (WrapMode.ClampForever, gunner.animation.wrapMode);
 		NoErrors ();
 	}
 
@@ -274,6 +297,29 @@ public class WorldTests : Scene
 		e.SendMessage ("callRotate");
 		Engine.Run (0.2f);
 		Assert.True (e.animation.IsPlaying ("StandingFire"));
+		NoErrors ();
+	}
+
+	[Fact]
+	public void G15_rule_enemy_play_idles_3_s_at_a_point_walks_on_at_its_speed_and_stops_to_fire ()
+	{
+		Player ();
+		EnemyPlay e = Foe<EnemyPlay> ("Soldier", new Vector3 (0, 0, 4));
+		e.p1 = Spot (new Vector3 (0, 0, 5));
+		e.p2 = Spot (new Vector3 (0, 0, -5));
+		Engine.Run (2);
+		Assert.Equal (e.p1.transform.position, e.transform.position);
+		Assert.True (e.animation.IsPlaying ("Idle"));
+		// Hidden and shown again while idle, it patrols on.
+		e.gameObject.SetActive (false);
+		e.gameObject.SetActive (true);
+		Engine.Run (4);
+		Assert.True (e.animation.IsPlaying ("Walk"));
+		Near (new Vector3 (0, 0, 4), e.transform.position, 0.1f);
+		e.SendMessage ("callRotate");
+		Vector3 stop = e.transform.position;
+		Engine.Run (3);
+		Assert.Equal (stop, e.transform.position);
 		NoErrors ();
 	}
 
@@ -462,6 +508,12 @@ public class WorldTests : Scene
 		Engine.Step ();
 		Assert.True (m.gameObject == null);
 		Near (new Vector3 (0, 0, 29.5f), GameObject.Find ("Blast(Clone)").transform.position, 0.01f);
+		NoErrors ();		// With nothing under the screen centre within range, it flies on along the view.
+		Engine.Reset ();
+		m = Rocket (Thing ("Ground", "terrain"));
+		GameObject.Find ("Ground").transform.position = new Vector3 (0, 0, -30);
+		Engine.Run (1);
+		Near (new Vector3 (0, 0, 1000), m.transform.position);
 		NoErrors ();
 	}
 

@@ -14,9 +14,8 @@ public class Credit : MonoBehaviour {
 	public void Update () {
 		
 		if (Application.platform == RuntimePlatform.Android) {
-			// GetKey stays true while the key is held, so several load coroutines may start before
-			// the scene changes.
-			if (Input.GetKey (KeyCode.Escape)) {
+			// GetKeyDown is true on the press's frame only, so a held key starts one load.
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				StartCoroutine(level_to_load ());
 			}
 		}

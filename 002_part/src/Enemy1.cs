@@ -43,12 +43,12 @@ public class Enemy1:MonoBehaviour
 	}
 
 	/// <summary>
-	/// Patrol runs only until callRotate sets hit; the death block runs once because it clears once
-	/// straight away.
+	/// Patrol runs only until callRotate sets hit or hitCount sets die; the death block runs once
+	/// because it clears once straight away.
 	/// </summary>
 	public virtual void Update()
 	{
-		if(!hit)
+		if(!hit && !die)
 		{
 			move();
 		}
@@ -58,8 +58,8 @@ public class Enemy1:MonoBehaviour
 			// frame as the hit.
 			getData();
 			CancelInvoke("Rotate");
-			// Once wrap mode stops the death clip after a single pass instead of looping it.
-			animation.wrapMode = WrapMode.Once;
+			// ClampForever holds the death clip's last frame instead of looping it.
+			animation.wrapMode = WrapMode.ClampForever;
 			animation.Play("AimDeath");
 			animation["AimDeath"].speed=1.0f;
 			once = false;

@@ -55,7 +55,7 @@ public class Enemy2:MonoBehaviour
 
 	public virtual void Update()
 	{
-		if(!hit)
+		if(!hit && !die)
 		{
 			move();
 		}
@@ -64,7 +64,7 @@ public class Enemy2:MonoBehaviour
 		{
 			getData();
 			CancelInvoke("Rotate");
-			animation.wrapMode = WrapMode.Once;
+			animation.wrapMode = WrapMode.ClampForever;
 			animation.Play("AimDeath");
 			// Plays the death clip at 0.8 speed, so it runs a little longer than Enemy1's clip at
 			// 1.0.

@@ -50,7 +50,7 @@ public class Enemy3:MonoBehaviour
 
 	public virtual void Update()
 	{
-		if(!hit)
+		if(!hit && !die)
 		{
 			move();
 		}
@@ -60,7 +60,7 @@ public class Enemy3:MonoBehaviour
 		{
 			getData();
 			CancelInvoke("Rotate");
-			animation.wrapMode = WrapMode.Once;
+			animation.wrapMode = WrapMode.ClampForever;
 			animation.Play("AimDeath");
 			animation["AimDeath"].speed=0.6f;
 			once = false;

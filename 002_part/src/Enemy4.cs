@@ -40,9 +40,9 @@ public class Enemy4 : MonoBehaviour
     	done4 = false;
 	}
 	public void Update () {
-		// Once hit is set by callRotate, patrolling stops for good; nothing in this class sets it
-		// back to false.
-		if(hit==false){
+		// Once hit is set by callRotate, or die by hitCount, patrolling stops for good; nothing in
+		// this class sets either back to false.
+		if(hit==false && die==false){
 			move();
 		}
 		// once is cleared below, so the death branch runs on a single frame only and the kill is
@@ -52,7 +52,7 @@ public class Enemy4 : MonoBehaviour
 			// Stops the repeating Rotate first so it cannot switch the animation back to shooting
 			// over the death clip.
 			CancelInvoke ("Rotate");
-			animation.wrapMode = WrapMode.Once;
+			animation.wrapMode = WrapMode.ClampForever;
 			animation.Play("AimDeath");
 			animation["AimDeath"].speed = 0.6f;
 			once = false;

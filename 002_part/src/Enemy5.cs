@@ -39,7 +39,7 @@ public class Enemy5 : MonoBehaviour
     	done5 = false;
 	}
 	public void Update () {
-		if(hit==false){
+		if(hit==false && die==false){
 			move();
 		}
 		if(once == true && die == true){
@@ -55,9 +55,9 @@ public class Enemy5 : MonoBehaviour
 			// Cancelled before the death clip plays so the repeating Rotate cannot switch back to
 			// ShootStraight.
 			CancelInvoke ("Rotate");
-			animation.wrapMode = WrapMode.Once;
-			// wrapMode Once plays the death clip a single time, and hit stays true, so move()
-			// never loops it again.
+			animation.wrapMode = WrapMode.ClampForever;
+			// ClampForever holds the death clip's last frame, and die stays true, so move()
+			// never plays the walk again.
 			animation.Play("Take 001");
 			animation["Take 001"].speed = 0.6f;
 			once = false;

@@ -39,7 +39,7 @@ public class Enemy6 : MonoBehaviour
     	done6 = false;
 	}
 	public void Update () {
-		if(hit == false){
+		if(hit == false && die == false){
 			move();
 		}
 		if(once == true && die == true){
@@ -51,7 +51,7 @@ public class Enemy6 : MonoBehaviour
 			
 			// Must run before the death clip, or Rotate's next call would restart ShootStraight.
 			CancelInvoke ("Rotate");
-			animation.wrapMode = WrapMode.Once;
+			animation.wrapMode = WrapMode.ClampForever;
 			animation.Play("Take 001");
 			
 			animation["Take 001"].speed = 0.6f;

@@ -76,7 +76,7 @@ public class Enemy7 : MonoBehaviour
     public void Update() {
         // Used only to compare the bool fields against true.
         var bool0 = true;
-        if (!hit) {
+        if (!hit && !die) {
             move();            
         }
         // once and die are both set by hitCount, and once is cleared here, so this death block
@@ -87,7 +87,7 @@ public class Enemy7 : MonoBehaviour
             // Stops the repeating Rotate from callRotate so it cannot replace the death animation
             // with the shooting one.
             CancelInvoke("Rotate");
-            animation.wrapMode = WrapMode.Once;
+            animation.wrapMode = WrapMode.ClampForever;
             animation.Play("Take 001");
             animation["Take 001"].speed = (float)0.6;
             once = false;      
@@ -98,7 +98,7 @@ public class Enemy7 : MonoBehaviour
     }
 
     /// <summary>
-    /// Called every frame while not hit; it restarts the walk animation each frame before the
+    /// Called every frame while neither hit nor dying; it restarts the walk animation each frame before the
     /// checks below pick walk or idle.
     /// </summary>
     public void move() {

@@ -58,6 +58,8 @@ public class EnemyPlay : MonoBehaviour
 
     public bool die;
 
+    private bool moving;
+
     public EnemyPlay() {
         fireRate = (float)0.5;
         nextShot = (float)0.01;
@@ -81,9 +83,9 @@ public class EnemyPlay : MonoBehaviour
     }
 
     public void Update() {
-        if (!die) {
-            // Starts a new coroutine every frame; those reaching a wait stay alive in parallel, so
-            // several can later set ready or move in the same frame.
+        if (!die && !moving) {
+            // One patrol coroutine at a time: the next starts once this one, idle waits
+            // included, has ended.
             StartCoroutine(move());
         }
     }
@@ -102,6 +104,7 @@ public class EnemyPlay : MonoBehaviour
     }
 
     public IEnumerator move() {
+        moving = true;
         var bool0 = true;
         animation.wrapMode = WrapMode.Loop;
         animation.Play("Walk");
@@ -114,8 +117,7 @@ public class EnemyPlay : MonoBehaviour
             transform.position = Vector3.MoveTowards(transform.position, p1.transform.position, speed * Time.deltaTime);
         }
         if (transform.position == p1.transform.position) {
-            // Cleared before the wait, so this call and later ones head for p2 at once instead of
-            // pausing.
+            // Cleared before the wait, so after the 3 second idle this call heads for p2.
             ready = false;
             animation.Play("Idle");
             yield return new WaitForSeconds((float)3);
@@ -130,9 +132,15 @@ public class EnemyPlay : MonoBehaviour
             p1.transform.eulerAngles = new Vector3(10, (float)200, 0);
             animation.Play("Idle");
             yield return new WaitForSeconds((float)3);
-            // Only set after the 3 second wait, so the walk back to p1 starts late.
+            // Only set after the 3 second idle, so the walk back to p1 starts then.
             ready = true;
         }
+        moving = false;
+    }
+
+    // Deactivation ends the patrol coroutine, so reactivation starts a new one.
+    public void OnDisable() {
+        moving = false;
     }
 
     public void reverseMove() {
@@ -148,8 +156,8 @@ public class EnemyPlay : MonoBehaviour
     }
 
     public void callRotate() {
-        // Setting die stops Update from starting new patrol coroutines; ones already running still
-        // go on.
+        // Setting die stops Update from starting new patrol coroutines; one already waiting still
+        // goes on once.
         InvokeRepeating("Rotate", (float)0.01, (float)0.01);           
         die = true;
         Debug.Log("SENDDDDDDDDDDD");

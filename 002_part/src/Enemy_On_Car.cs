@@ -76,7 +76,7 @@ public class Enemy_On_Car : MonoBehaviour
         if (once == bool0 && die == bool0) {
             getData();
             CancelInvoke("Rotate");
-            animation.wrapMode = WrapMode.Once;
+            animation.wrapMode = WrapMode.ClampForever;
             animation.Play("AimDeath");
             animation["AimDeath"].speed = (float)0.6;
             once = false;

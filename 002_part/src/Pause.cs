@@ -29,9 +29,9 @@ public class Pause : MonoBehaviour {
 	
 
 	public virtual void  Update (){
-	// Escape is checked with GetKey, so it holds true every frame it is down and PauseMenu runs,
-	// spawning an interstitial, each of those frames.
-	if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+	// The back key pauses on the frame it goes down, and not while already paused, so one press
+	// spawns one interstitial.
+	if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape) && !isPaused)
 		PauseMenu();
 		if(Input.touchCount > 0){
 			foreach (Touch touch in Input.touches){
@@ -60,11 +60,8 @@ public class Pause : MonoBehaviour {
 					if(pause.HitTest(touch.position)){
 						if(!EnemyFire.is_game_over){
 						
-						// This return leaves Update for the whole frame, so later touches are not
-						// handled then.
-						if (isPaused)
-							return;
-						else
+						// Already paused: the release only resets the textures below.
+						if (!isPaused)
 						PauseMenu();										
 						}
 					}else if( resume.HitTest(touch.position)) {

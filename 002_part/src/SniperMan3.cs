@@ -360,7 +360,8 @@ public static bool zeroBullet;
             yield break;
         playing = true;
         yield return new WaitForSeconds(0.2f);
-        audio.PlayOneShot(soundEmpty);
+        if (PlayerPrefs.GetInt("ON") == 0)
+            audio.PlayOneShot(soundEmpty);
         yield return new WaitForSeconds(0.2f);
         playing = false;
     }

@@ -322,7 +322,8 @@ public class SniperMan4 : MonoBehaviour
       {
         this.playing = true;
         yield return (object) new WaitForSeconds(0.2f);
-        this.audio.PlayOneShot(this.soundEmpty);
+        if (PlayerPrefs.GetInt("ON") == 0)
+          this.audio.PlayOneShot(this.soundEmpty);
         yield return (object) new WaitForSeconds(0.2f);
         this.playing = false;
       }

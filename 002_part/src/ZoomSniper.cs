@@ -37,7 +37,7 @@ public class ZoomSniper : MonoBehaviour
 			// Selector index 1 is the normal-view image and 0 the zoomed one, so switchSelectors
 			// needs at least two entries.
 			switchView.texture = switchSelectors[1] as Texture2D;
-			Camera.main.fieldOfView = 80.0f;
+			Camera.main.fieldOfView = 70.0f;
 			crosshairTexture.SetActive(false);
 			crosshairTextureSmall.SetActive(true);
 		}

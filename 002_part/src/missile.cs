@@ -40,8 +40,8 @@ public class missile : MonoBehaviour
 	public virtual void Start()
 	{
 		RaycastHit hitInfo = default(RaycastHit);
-		// contact keeps its null value if the ray hits nothing within range, so the cast in Update
-		// relies on this hit.
+		// With nothing within range, contact is the ray's end at range, so the missile flies on.
+		contact = Camera.main.transform.position + Camera.main.transform.forward * range;
 		if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hitInfo, range))
 		{
 			contact = hitInfo.point;
