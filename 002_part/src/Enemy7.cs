@@ -98,8 +98,8 @@ public class Enemy7 : MonoBehaviour
     }
 
     /// <summary>
-    /// Called every frame while neither hit nor dying; it restarts the walk animation each frame before the
-    /// checks below pick walk or idle.
+    /// Called every frame while neither hit nor dying; it restarts the walk animation each frame
+    /// before the checks below pick walk or idle.
     /// </summary>
     public void move() {
         var bool0 = true;
