@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Same patrol and death flow as Enemy1, plus a static hit_before_bus flag that is raised on death.
@@ -174,97 +173,97 @@ public class Enemy2:MonoBehaviour
 	{
 	
 		string levelName = Application.loadedLevelName;
-		Debug.Log(RuntimeServices.op_Addition("name", levelName));
+		Debug.Log("name" + levelName);
 		string s1;
 		if((s1 = levelName) != null)
 		{
 			if(s1 == "counterStrike1")
 			{
 				Sniper.killing1++;
-				Debug.Log(RuntimeServices.op_Addition("killings",Sniper.killing1));
+				Debug.Log("killings" + Sniper.killing1);
 				PlayerPrefs.SetInt("killed",Sniper.killing1);
-				Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+				Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 			}
 			else
 			{
 				if(s1 == "counterStrike2")
 				{
 					SniperMan2.killing2++;
-					Debug.Log(RuntimeServices.op_Addition("killings",SniperMan2.killing2));
+					Debug.Log("killings" + SniperMan2.killing2);
 					PlayerPrefs.SetInt("killed",SniperMan2.killing2);
-					Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+					Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 				}
 				else
 				{
 					if(s1 == "counterStrike3")
 					{
 						SniperMan3.killing3++;
-						Debug.Log(RuntimeServices.op_Addition("killings",SniperMan3.killing3));
+						Debug.Log("killings" + SniperMan3.killing3);
 						PlayerPrefs.SetInt("killed",SniperMan3.killing3);
-						Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+						Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 					}
 					else
 					{
 						if(s1 == "counterStrike4")
 						{
 							SniperMan4.killing4++;
-							Debug.Log(RuntimeServices.op_Addition("killings",SniperMan4.killing4));
+							Debug.Log("killings" + SniperMan4.killing4);
 							PlayerPrefs.SetInt("killed",SniperMan4.killing4);
-							Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+							Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 						}
 						else
 						{
 							if(s1 == "counterStrike5")
 							{
 								SniperMan5.killing5++;
-								Debug.Log(RuntimeServices.op_Addition("killings",SniperMan5.killing5));
+								Debug.Log("killings" + SniperMan5.killing5);
 								PlayerPrefs.SetInt("killed",SniperMan5.killing5);
-								Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+								Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 							}
 							else
 							{
 								if(s1 == "counterStrike6")
 								{
 									SniperMan6.killing6++;
-									Debug.Log(RuntimeServices.op_Addition("killings",SniperMan6.killing6));
+									Debug.Log("killings" + SniperMan6.killing6);
 									PlayerPrefs.SetInt("killed",SniperMan6.killing6);
-									Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+									Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 								}
 								else
 								{
 									if(s1 == "counterStrike7")
 									{
 										SniperMan7.killing7++;
-										Debug.Log(RuntimeServices.op_Addition("killings",SniperMan7.killing7));
+										Debug.Log("killings" + SniperMan7.killing7);
 										PlayerPrefs.SetInt("killed",SniperMan7.killing7);
-										Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+										Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 									}
 									else
 									{
 										if(s1 == "counterStrike8")
 										{
 											SniperMan8.killing8++;
-											Debug.Log(RuntimeServices.op_Addition("killings",SniperMan8.killing8));
+											Debug.Log("killings" + SniperMan8.killing8);
 											PlayerPrefs.SetInt("killed",SniperMan8.killing8);
-											Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+											Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 										}
 										else
 										{
 											if(s1 == "counterStrike9")
 											{
 												SniperMan9.killing9++;
-												Debug.Log(RuntimeServices.op_Addition("killings",SniperMan9.killing9));
+												Debug.Log("killings" + SniperMan9.killing9);
 												PlayerPrefs.SetInt("killed",SniperMan9.killing9);
-												Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+												Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 											}
 											else
 											{
 												if(s1 == "counterStrike10")
 												{
 													SniperMan10.killing10++;
-													Debug.Log(RuntimeServices.op_Addition("killings",SniperMan10.killing10));
+													Debug.Log("killings" + SniperMan10.killing10);
 													PlayerPrefs.SetInt("killed",SniperMan10.killing10);
-													Debug.Log(RuntimeServices.op_Addition("killed",PlayerPrefs.GetInt("killed")));
+													Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
 												}
 											}
 										}

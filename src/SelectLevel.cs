@@ -85,7 +85,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 				this.audio.Stop();
 			}
 		}
-		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("PREF", UnityEngine.PlayerPrefs.GetInt("counterStrike")));
+		UnityEngine.Debug.Log("PREF" + UnityEngine.PlayerPrefs.GetInt("counterStrike"));
 	}
 
 	/// <summary>
@@ -181,7 +181,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 							System.Boolean flag14 = this.i <= this.unlocked;
 							if (flag14)
 							{
-								UnityEngine.Application.LoadLevel(Boo.Lang.Runtime.RuntimeServices.op_Addition("counterStrike", this.i + 1));
+								UnityEngine.Application.LoadLevel("counterStrike" + (this.i + 1));
 								this.loading.active = true;
 							}
 						}

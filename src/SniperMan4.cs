@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -131,11 +130,11 @@ public class SniperMan4 : MonoBehaviour
       // the same prefs and starting another Winer each time.
       if (SniperMan4.killing4 >= 2)
       {
-        PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(SniperMan4.bulletUsed));
-        PlayerPrefs.SetInt("kitUsed", RuntimeServices.UnboxInt32(this.madic_kit));
+        PlayerPrefs.SetInt("bulletUsed", (int)SniperMan4.bulletUsed);
+        PlayerPrefs.SetInt("kitUsed", (int)this.madic_kit);
         this.stopTimer();
         EnemyFire.is_game_over = true;
-        Debug.Log(RuntimeServices.op_Addition("killing4", (object) SniperMan4.killing4));
+        Debug.Log("killing4" + SniperMan4.killing4);
         this.StartCoroutine_Auto(this.Winer());
         PlayerPrefs.SetInt("counterStrike", 4);
         // The unlocked level only rises, so replaying an earlier mission keeps later ones open.
@@ -145,7 +144,7 @@ public class SniperMan4 : MonoBehaviour
       if (this.timeCounter)
       {
         this.timer -= Time.deltaTime;
-        this.countDownTime.text = RuntimeServices.op_Addition(string.Empty, (object) Mathf.RoundToInt(this.timer));
+        this.countDownTime.text = string.Empty + Mathf.RoundToInt(this.timer);
       }
       // Checked even after counting stops, so time_End stays set once the timer reaches zero.
       if ((double) this.timer <= 0.0)
@@ -262,13 +261,13 @@ public class SniperMan4 : MonoBehaviour
         for (int index = 0; index < this.enemy.Length; ++index)
         {
           this.hitPoint = Vector3.Distance(hit.point, this.enemy[index].transform.position);
-          Debug.Log(RuntimeServices.op_Addition("hitPoint", (object) this.hitPoint));
+          Debug.Log("hitPoint" + this.hitPoint);
           if ((double) this.hitPoint < (double) this.bullet_distance)
           {
             // Enemy index i is reached through the scene object named "Enemy" plus i+1, so enemy[]
             // must be ordered to match. A missing name makes GameObject.Find return null, and
             // SendMessage on it throws.
-            GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
             if (this.instruction && PlayerPrefs.GetInt("ON") == 0)
               this.instruction = false;
           }
@@ -286,11 +285,11 @@ public class SniperMan4 : MonoBehaviour
       {
         // On a miss the raycast leaves hit at its default with a null transform, so no enemy
         // matches. Index 0 matches the tag "Enemy1".
-        if (hit.transform != null && hit.transform.tag == RuntimeServices.op_Addition("Enemy", (object) (index + 1)))
+        if (hit.transform != null && hit.transform.tag == "Enemy" + (index + 1))
         {
           hitEnemy = this.enemy[index];
-          Debug.Log(RuntimeServices.op_Addition("hitedObject", (object) hitEnemy));
-          GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
+          Debug.Log("hitedObject" + hitEnemy);
+          GameObject.Find("Enemy" + (index + 1)).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
           UnityEngine.Object.Instantiate((UnityEngine.Object) this.Blood, contactPoint, contactRotation);
         }
       }
@@ -299,13 +298,13 @@ public class SniperMan4 : MonoBehaviour
         for (int index = 0; index < this.enemy.Length; ++index)
         {
           this.frndDistance = Vector3.Distance(hitEnemy.transform.position, this.enemy[index].transform.position);
-          Debug.Log(RuntimeServices.op_Addition("frndDistance", (object) this.frndDistance));
+          Debug.Log("frndDistance" + this.frndDistance);
           // The hit enemy is at distance 0 from itself, so it is always alerted when frndrange is
           // positive. An enemy near both the impact and the hit enemy can receive callRotate
           // twice.
           if ((double) this.frndDistance < (double) this.frndrange)
           {
-            GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
             Debug.Log((object) "found");
           }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -116,11 +115,11 @@ public class SniperMan5 : MonoBehaviour
       // true, this block repeats every frame.
       if (Enemy_On_Car.hit_on_car)
       {
-        PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(SniperMan5.bulletUsed));
-        PlayerPrefs.SetInt("kitUsed", RuntimeServices.UnboxInt32(this.madic_kit));
+        PlayerPrefs.SetInt("bulletUsed", (int)SniperMan5.bulletUsed);
+        PlayerPrefs.SetInt("kitUsed", (int)this.madic_kit);
         this.stopTimer();
         EnemyFire.is_game_over = true;
-        Debug.Log(RuntimeServices.op_Addition("EnemyFire", (object) EnemyFire.is_game_over));
+        Debug.Log("EnemyFire" + EnemyFire.is_game_over);
         this.StartCoroutine_Auto(this.Winer());
         PlayerPrefs.SetInt("counterStrike", 5);
         // Only raised, never lowered.
@@ -230,10 +229,10 @@ public class SniperMan5 : MonoBehaviour
         for (int index = 0; index < this.enemy.Length; ++index)
         {
           this.hitPoint = Vector3.Distance(hit.point, this.enemy[index].transform.position);
-          Debug.Log(RuntimeServices.op_Addition("hitPoint", (object) this.hitPoint));
+          Debug.Log("hitPoint" + this.hitPoint);
           if ((double) this.hitPoint < (double) this.bullet_distance)
           {
-            GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
             if (this.instruction && PlayerPrefs.GetInt("ON") == 0)
               this.instruction = false;
           }
@@ -258,10 +257,10 @@ public class SniperMan5 : MonoBehaviour
         if (hit.transform != null && hit.transform.tag == this.Etag[index])
         {
           hitEnemy = this.enemy[index];
-          Debug.Log(RuntimeServices.op_Addition("hitedObject", (object) hitEnemy));
+          Debug.Log("hitedObject" + hitEnemy);
           // Messages go to the object named "Enemy" plus i+1, so enemy[] order must match those
           // names. A missing name makes Find return null, and SendMessage on it throws.
-          GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
+          GameObject.Find("Enemy" + (index + 1)).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
           UnityEngine.Object.Instantiate((UnityEngine.Object) this.Blood, contactPoint, contactRotation);
         }
       }
@@ -270,12 +269,12 @@ public class SniperMan5 : MonoBehaviour
         for (int index = 0; index < this.enemy.Length; ++index)
         {
           this.frndDistance = Vector3.Distance(hitEnemy.transform.position, this.enemy[index].transform.position);
-          Debug.Log(RuntimeServices.op_Addition("frndDistance", (object) this.frndDistance));
+          Debug.Log("frndDistance" + this.frndDistance);
           // The hit enemy is always within range of itself when frndrange is positive. An enemy
           // near both points can get callRotate twice.
           if ((double) this.frndDistance < (double) this.frndrange)
           {
-            GameObject.Find(RuntimeServices.op_Addition("Enemy", (object) (index + 1))).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
             Debug.Log((object) "found");
           }
         }

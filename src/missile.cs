@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Missile that moves toward the point under the screen centre and, on hitting an enemy, alerts the
@@ -50,10 +46,10 @@ public class missile : MonoBehaviour
 		{
 			// Looks up objects named "enemy1" to "enemy5"; a missing one leaves its slot in enemy
 			// unset.
-			if (!(GameObject.Find(RuntimeServices.op_Addition("enemy", i + 1)) == null))
+			if (!(GameObject.Find("enemy" + (i + 1)) == null))
 			{
-				enemy[i] = GameObject.Find(RuntimeServices.op_Addition("enemy", i + 1));
-				Debug.Log(RuntimeServices.op_Addition("", enemy[i].tag));
+				enemy[i] = GameObject.Find("enemy" + (i + 1));
+				Debug.Log("" + enemy[i].tag);
 			}
 		}
 	}
@@ -79,18 +75,18 @@ public class missile : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
 				gameObject = enemy[i];
-				Debug.Log(RuntimeServices.op_Addition("hitedObject", gameObject));
+				Debug.Log("hitedObject" + gameObject);
 			}
 		}
 		for (int j = 0; gameObject != null && j < enemy.Length; j++)
 		{
 			frndDistance = Vector3.Distance(gameObject.transform.position, enemy[j].transform.position);
-			Debug.Log(RuntimeServices.op_Addition("distance", frndDistance));
+			Debug.Log("distance" + frndDistance);
 			// Enemies closer than frndrange to the hit one, itself included at distance 0, get
 			// "callRotate".
 			if (!(frndDistance >= frndrange))
 			{
-				GameObject.Find(RuntimeServices.op_Addition("enemy", j + 1)).SendMessage("callRotate");
+				GameObject.Find("enemy" + (j + 1)).SendMessage("callRotate");
 			}
 		}
 	}

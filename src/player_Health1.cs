@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -43,7 +41,7 @@ public class player_Health1 : MonoBehaviour
 		if (EnemyFire.is_game_over == flag)
 		{
 			curHealth = 0;
-			PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(bullets));
+			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
 			sniperGun.active = false;

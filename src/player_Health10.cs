@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player script for the Escape Quest level: health bar, med kits, and the game-over checks.
@@ -69,7 +65,7 @@ public class player_Health10 : MonoBehaviour
 		y = (float)Screen.height / 800f;
 		curHealth = 100f;
 		kit_left = total_kit;
-		kit_text.text = RuntimeServices.op_Addition("", kit_left);
+		kit_text.text = "" + kit_left;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
 		isKilled = false;
@@ -89,7 +85,7 @@ public class player_Health10 : MonoBehaviour
 		StartCoroutine(over());
 		if (EnemyFire.is_game_over == num)
 		{
-			PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(bullets));
+			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
 			sniperGun.active = false;
@@ -118,17 +114,17 @@ public class player_Health10 : MonoBehaviour
 				{
 					curHealth = 100f;
 					kit_left--;
-					kit_text.text = RuntimeServices.op_Addition("", kit_left);
+					kit_text.text = "" + kit_left;
 					// With total_kit 2 and one kit left, this records 1.
 					kit_used = total_kit - kit_left;
-					Debug.Log(RuntimeServices.op_Addition("kit_used", kit_used));
-					if (RuntimeServices.EqualityOperator(kit_used, 0))
+					Debug.Log("kit_used" + kit_used);
+					if ((int)kit_used == 0)
 					{
 						PlayerPrefs.SetInt("kitUsed", 0);
 					}
 					else
 					{
-						PlayerPrefs.SetInt("kitUsed", RuntimeServices.UnboxInt32(kit_used));
+						PlayerPrefs.SetInt("kitUsed", (int)kit_used);
 					}
 					if (PlayerPrefs.GetInt("ON") == 0)
 					{
@@ -150,7 +146,7 @@ public class player_Health10 : MonoBehaviour
 			GUI.Box(new Rect(480f * x, 13f * y, 340f * x, 35f * y), "", bgImage);
 			// Bar width is 340 scaled by curHealth/maxHealth; 50 of 100 gives 170 units. At 0
 			// health the ratio is infinite and the width 0.
-			GUI.Box(new Rect(480f * x, 13f * y, 340f / (maxHealth / curHealth) * x, 35f * y), RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth, "/"), maxHealth), fgImage);
+			GUI.Box(new Rect(480f * x, 13f * y, 340f / (maxHealth / curHealth) * x, 35f * y), curHealth + "/" + maxHealth, fgImage);
 		}
 	}
 

@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player script for the Kill the Sniper level; health never changes here, so the level ends only
@@ -62,7 +58,7 @@ public class player_Health2 : MonoBehaviour
 		if (EnemyFire.is_game_over == num)
 		{
 			// Stores the bullets used this level for the game-over screen to read.
-			PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(bullets));
+			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
 			sniperGun.active = false;

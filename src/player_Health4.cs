@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player script for a timed Agent Gun Warning stage needing two kills.
@@ -61,7 +57,7 @@ public class player_Health4 : MonoBehaviour
 		if (EnemyFire.is_game_over == num)
 		{
 			// The bullet count comes from SniperMan4.bulletUsed and must unbox to an int.
-			PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(bullets));
+			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
 			sniperGun.active = false;

@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player script for the Shooting Gallery level, needing three kills before bullets or time run
@@ -59,7 +55,7 @@ public class player_Health7 : MonoBehaviour
 		if (EnemyFire.is_game_over == num)
 		{
 			// Stores the bullets used when the level ends, for later screens to read.
-			PlayerPrefs.SetInt("bulletUsed", RuntimeServices.UnboxInt32(bullets));
+			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
 			sniperGun.active = false;
