@@ -62,15 +62,13 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		System.Boolean flag = true;
 		UnityEngine.Time.timeScale = 1;
 		UnityEngine.Debug.Log(mission_no as object);
 		this.unlocked = UnityEngine.PlayerPrefs.GetInt("unlocked");
 		// When mission_no is false, arrange_level never runs, so no panel is switched on by Start.
-		if (mission_no == flag)
+		if (mission_no)
 		{
-			System.Collections.IEnumerator routine = this.arrange_level();
-			base.StartCoroutine_Auto(routine);
+			base.StartCoroutine_Auto(this.arrange_level());
 		}
 		// Sound rule used across these screens: "ON" == 0 means sound on, 1 means off; any other
 		// value leaves the audio source as it is.
@@ -96,15 +94,12 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
 		{
-			System.Boolean flag = UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape);
-			if (flag)
+			if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape))
 			{
-				System.Collections.IEnumerator routine = this.level_to_load();
-				base.StartCoroutine_Auto(routine);
+				base.StartCoroutine_Auto(this.level_to_load());
 			}
 		}
-		System.Boolean flag2 = UnityEngine.Input.touchCount > 0;
-		if (flag2)
+		if (UnityEngine.Input.touchCount > 0)
 		{
 			System.Int32 num = 0;
 			UnityEngine.Touch[] touches = UnityEngine.Input.touches;
@@ -113,16 +108,13 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 			// under it, Ended acts on the button under the lift point.
 			while (num < length)
 			{
-				System.Boolean flag3 = touches[num].phase == UnityEngine.TouchPhase.Began;
-				if (flag3)
+				if (touches[num].phase == UnityEngine.TouchPhase.Began)
 				{
 					// The buttons are tested in a fixed order, load, home, back, next, and only
 					// the first hit counts, so overlapping buttons go to the earlier one.
-					System.Boolean flag4 = this.load.HitTest(touches[num].position);
-					if (flag4)
+					if (this.load.HitTest(touches[num].position))
 					{
-						System.Boolean flag5 = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-						if (flag5)
+						if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
@@ -130,11 +122,9 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						System.Boolean flag6 = this.home.HitTest(touches[num].position);
-						if (flag6)
+						if (this.home.HitTest(touches[num].position))
 						{
-							System.Boolean flag7 = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-							if (flag7)
+							if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 							{
 								this.audio.PlayOneShot(this.button_click);
 							}
@@ -142,11 +132,9 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							System.Boolean flag8 = this.back.HitTest(touches[num].position);
-							if (flag8)
+							if (this.back.HitTest(touches[num].position))
 							{
-								System.Boolean flag9 = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-								if (flag9)
+								if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 								{
 									this.audio.PlayOneShot(this.button_click);
 								}
@@ -154,11 +142,9 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								System.Boolean flag10 = this.next.HitTest(touches[num].position);
-								if (flag10)
+								if (this.next.HitTest(touches[num].position))
 								{
-									System.Boolean flag11 = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-									if (flag11)
+									if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 									{
 										this.audio.PlayOneShot(this.button_click);
 									}
@@ -170,16 +156,13 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					System.Boolean flag12 = touches[num].phase == UnityEngine.TouchPhase.Ended;
-					if (flag12)
+					if (touches[num].phase == UnityEngine.TouchPhase.Ended)
 					{
-						System.Boolean flag13 = this.load.HitTest(touches[num].position);
-						if (flag13)
+						if (this.load.HitTest(touches[num].position))
 						{
 							// Starts only missions at or below the unlocked index; i = 2 with
 							// unlocked = 1 does nothing, while i = 1 loads "counterStrike2".
-							System.Boolean flag14 = this.i <= this.unlocked;
-							if (flag14)
+							if (this.i <= this.unlocked)
 							{
 								UnityEngine.Application.LoadLevel("counterStrike" + (this.i + 1));
 								this.loading.active = true;
@@ -187,26 +170,21 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							System.Boolean flag15 = this.home.HitTest(touches[num].position);
-							if (flag15)
+							if (this.home.HitTest(touches[num].position))
 							{
 								UnityEngine.Application.LoadLevel("MainMenu");
 							}
 							else
 							{
-								System.Boolean flag16 = this.back.HitTest(touches[num].position);
-								if (flag16)
+								if (this.back.HitTest(touches[num].position))
 								{
-									System.Collections.IEnumerator routine2 = this.prev_Mission();
-									base.StartCoroutine_Auto(routine2);
+									base.StartCoroutine_Auto(this.prev_Mission());
 								}
 								else
 								{
-									System.Boolean flag17 = this.next.HitTest(touches[num].position);
-									if (flag17)
+									if (this.next.HitTest(touches[num].position))
 									{
-										System.Collections.IEnumerator routine3 = this.next_Misssion();
-										base.StartCoroutine_Auto(routine3);
+										base.StartCoroutine_Auto(this.next_Misssion());
 									}
 								}
 							}
@@ -230,9 +208,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator level_to_load()
 	{
-		System.Single s = 0.2f;
-		object o = new UnityEngine.WaitForSeconds(s);
-		yield return (object)o;
+		yield return new UnityEngine.WaitForSeconds(0.2f);
 		UnityEngine.Application.LoadLevel("MainMenu");
 	}
 
@@ -242,8 +218,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator next_Misssion()
 	{
-		System.Boolean flag = this.i <= this.levels.Length - 2;
-		if (flag)
+		if (this.i <= this.levels.Length - 2)
 		{
 			// i moves before the wait, so a tap within the 0.5 s gap steps again from the new i
 			// while the old panel is already hidden.
@@ -252,9 +227,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 			// The lock image is hidden during the wait and lock_unlock decides it again once the
 			// new panel shows.
 			this.lockedImg.active = false;
-			System.Single s = 0.5f;
-			object o = new UnityEngine.WaitForSeconds(s);
-			yield return (object)o;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.levels[this.i].active = true;
 			this.lock_unlock();
 		}
@@ -263,15 +236,12 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator prev_Mission()
 	{
 		// Stops at index 0; i is decremented before the wait, matching next_Misssion.
-		System.Boolean flag = this.i >= 1;
-		if (flag)
+		if (this.i >= 1)
 		{
 			this.i--;
 			this.levels[this.i + 1].active = false;
 			this.lockedImg.active = false;
-			System.Single s = 0.5f;
-			object o = new UnityEngine.WaitForSeconds(s);
-			yield return (object)o;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.levels[this.i].active = true;
 			this.lock_unlock();
 		}
@@ -285,315 +255,223 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator arrange_level()
 	{
 		// The levels array must hold more than n entries for n up to 15, or the indexing throws.
-		System.Int32 num = UnityEngine.PlayerPrefs.GetInt("counterStrike");
-		object o;
-		System.Boolean flag = num == 0;
-		if (flag)
+		int savedLevel = UnityEngine.PlayerPrefs.GetInt("counterStrike");
+		if (savedLevel == 0)
 		{
 			// For 0, i is not reset, so panel i is shown with the i set in the Inspector.
 			this.levels[this.i].active = true;
 		}
-		else
+		else if (savedLevel == 1)
 		{
-			System.Boolean flag2 = num == 1;
-			if (flag2)
-			{
-				// Unlike the other branches, i is incremented rather than set, so it ends at 1
-				// only when i started at 0.
-				this.i++;
-				this.levels[this.i - 1].active = false;
-				System.Single s = 0.5f;
-				o = new UnityEngine.WaitForSeconds(s);
-				yield return (object)o;
-				this.levels[this.i].active = true;
-			}
-			else
-			{
-				System.Boolean flag4 = num == 2;
-				if (flag4)
-				{
-					this.i = 2;
-					this.levels[this.i - 1].active = false;
-					this.levels[this.i - 2].active = false;
-					System.Single s2 = 0.5f;
-					o = new UnityEngine.WaitForSeconds(s2);
-					yield return (object)o;
-					this.levels[this.i].active = true;
-				}
-				else
-				{
-					System.Boolean flag6 = num == 3;
-					if (flag6)
-					{
-						this.i = 3;
-						this.levels[this.i - 1].active = false;
-						this.levels[this.i - 2].active = false;
-						this.levels[this.i - 3].active = false;
-						System.Single s3 = 0.5f;
-						o = new UnityEngine.WaitForSeconds(s3);
-						yield return (object)o;
-						this.levels[this.i].active = true;
-					}
-					else
-					{
-						System.Boolean flag8 = num == 4;
-						if (flag8)
-						{
-							this.i = 4;
-							this.levels[this.i - 1].active = false;
-							this.levels[this.i - 2].active = false;
-							this.levels[this.i - 3].active = false;
-							this.levels[this.i - 4].active = false;
-							System.Single s4 = 0.5f;
-							o = new UnityEngine.WaitForSeconds(s4);
-							yield return (object)o;
-							this.levels[this.i].active = true;
-						}
-						else
-						{
-							System.Boolean flag10 = num == 5;
-							if (flag10)
-							{
-								this.i = 5;
-								this.levels[this.i - 1].active = false;
-								this.levels[this.i - 2].active = false;
-								this.levels[this.i - 3].active = false;
-								this.levels[this.i - 4].active = false;
-								this.levels[(this.i - 5)].active = false;
-								System.Single s5 = 0.5f;
-								o = new UnityEngine.WaitForSeconds(s5);
-								yield return (object)o;
-								this.levels[this.i].active = true;
-							}
-							else
-							{
-								System.Boolean flag12 = num == 6;
-								if (flag12)
-								{
-									this.i = 6;
-									this.levels[this.i - 1].active = false;
-									this.levels[this.i - 2].active = false;
-									this.levels[this.i - 3].active = false;
-									this.levels[this.i - 4].active = false;
-									this.levels[(this.i - 5)].active = false;
-									this.levels[(this.i - 6)].active = false;
-									System.Single s6 = 0.5f;
-									o = new UnityEngine.WaitForSeconds(s6);
-									yield return (object)o;
-									this.levels[this.i].active = true;
-								}
-								else
-								{
-									System.Boolean flag14 = num == 7;
-									if (flag14)
-									{
-										this.i = 7;
-										this.levels[this.i - 1].active = false;
-										this.levels[this.i - 2].active = false;
-										this.levels[this.i - 3].active = false;
-										this.levels[this.i - 4].active = false;
-										this.levels[(this.i - 5)].active = false;
-										this.levels[(this.i - 6)].active = false;
-										this.levels[(this.i - 7)].active = false;
-										System.Single s7 = 0.5f;
-										o = new UnityEngine.WaitForSeconds(s7);
-										yield return (object)o;
-										this.levels[this.i].active = true;
-									}
-									else
-									{
-										System.Boolean flag16 = num == 8;
-										if (flag16)
-										{
-											this.i = 8;
-											this.levels[this.i - 1].active = false;
-											this.levels[this.i - 2].active = false;
-											this.levels[this.i - 3].active = false;
-											this.levels[this.i - 4].active = false;
-											this.levels[(this.i - 5)].active = false;
-											this.levels[(this.i - 6)].active = false;
-											this.levels[(this.i - 7)].active = false;
-											this.levels[(this.i - 8)].active = false;
-											System.Single s8 = 0.5f;
-											o = new UnityEngine.WaitForSeconds(s8);
-											yield return (object)o;
-											this.levels[this.i].active = true;
-										}
-										else
-										{
-											System.Boolean flag18 = num == 9;
-											if (flag18)
-											{
-												this.i = 9;
-												this.levels[this.i - 1].active = false;
-												this.levels[this.i - 2].active = false;
-												this.levels[this.i - 3].active = false;
-												this.levels[this.i - 4].active = false;
-												this.levels[(this.i - 5)].active = false;
-												this.levels[(this.i - 6)].active = false;
-												this.levels[(this.i - 7)].active = false;
-												this.levels[(this.i - 8)].active = false;
-												this.levels[(this.i - 9)].active = false;
-												System.Single s9 = 0.5f;
-												o = new UnityEngine.WaitForSeconds(s9);
-												yield return (object)o;
-												this.levels[this.i].active = true;
-											}
-											else
-											{
-												System.Boolean flag20 = num == 10;
-												if (flag20)
-												{
-													this.i = 10;
-													this.levels[this.i - 1].active = false;
-													this.levels[this.i - 2].active = false;
-													this.levels[this.i - 3].active = false;
-													this.levels[this.i - 4].active = false;
-													this.levels[(this.i - 5)].active = false;
-													this.levels[(this.i - 6)].active = false;
-													this.levels[(this.i - 7)].active = false;
-													this.levels[(this.i - 8)].active = false;
-													this.levels[(this.i - 9)].active = false;
-													this.levels[(this.i - 10)].active = false;
-													System.Single s10 = 0.5f;
-													o = new UnityEngine.WaitForSeconds(s10);
-													yield return (object)o;
-													this.levels[this.i].active = true;
-												}
-												else
-												{
-													System.Boolean flag22 = num == 11;
-													if (flag22)
-													{
-														this.i = 11;
-														this.levels[this.i - 1].active = false;
-														this.levels[this.i - 2].active = false;
-														this.levels[this.i - 3].active = false;
-														this.levels[this.i - 4].active = false;
-														this.levels[(this.i - 5)].active = false;
-														this.levels[(this.i - 6)].active = false;
-														this.levels[(this.i - 7)].active = false;
-														this.levels[(this.i - 8)].active = false;
-														this.levels[(this.i - 9)].active = false;
-														this.levels[(this.i - 10)].active = false;
-														this.levels[(this.i - 11)].active = false;
-														System.Single s11 = 0.5f;
-														o = new UnityEngine.WaitForSeconds(s11);
-														yield return (object)o;
-														this.levels[this.i].active = true;
-													}
-													else
-													{
-														System.Boolean flag24 = num == 12;
-														if (flag24)
-														{
-															this.i = 12;
-															this.levels[this.i - 1].active = false;
-															this.levels[this.i - 2].active = false;
-															this.levels[this.i - 3].active = false;
-															this.levels[this.i - 4].active = false;
-															this.levels[(this.i - 5)].active = false;
-															this.levels[(this.i - 6)].active = false;
-															this.levels[(this.i - 7)].active = false;
-															this.levels[(this.i - 8)].active = false;
-															this.levels[(this.i - 9)].active = false;
-															this.levels[(this.i - 10)].active = false;
-															this.levels[(this.i - 11)].active = false;
-															this.levels[(this.i - 12)].active = false;
-															System.Single s12 = 0.5f;
-															o = new UnityEngine.WaitForSeconds(s12);
-															yield return (object)o;
-															this.levels[this.i].active = true;
-														}
-														else
-														{
-															System.Boolean flag26 = num == 13;
-															if (flag26)
-															{
-																this.i = 13;
-																this.levels[this.i - 1].active = false;
-																this.levels[this.i - 2].active = false;
-																this.levels[this.i - 3].active = false;
-																this.levels[this.i - 4].active = false;
-																this.levels[(this.i - 5)].active = false;
-																this.levels[(this.i - 6)].active = false;
-																this.levels[(this.i - 7)].active = false;
-																this.levels[(this.i - 8)].active = false;
-																this.levels[(this.i - 9)].active = false;
-																this.levels[(this.i - 10)].active = false;
-																this.levels[(this.i - 11)].active = false;
-																this.levels[(this.i - 12)].active = false;
-																this.levels[(this.i - 13)].active = false;
-																System.Single s13 = 0.5f;
-																o = new UnityEngine.WaitForSeconds(s13);
-																yield return (object)o;
-																this.levels[this.i].active = true;
-															}
-															else
-															{
-																System.Boolean flag28 = num == 14;
-																if (flag28)
-																{
-																	this.i = 14;
-																	this.levels[this.i - 1].active = false;
-																	this.levels[this.i - 2].active = false;
-																	this.levels[this.i - 3].active = false;
-																	this.levels[this.i - 4].active = false;
-																	this.levels[(this.i - 5)].active = false;
-																	this.levels[(this.i - 6)].active = false;
-																	this.levels[(this.i - 7)].active = false;
-																	this.levels[(this.i - 8)].active = false;
-																	this.levels[(this.i - 9)].active = false;
-																	this.levels[(this.i - 10)].active = false;
-																	this.levels[(this.i - 11)].active = false;
-																	this.levels[(this.i - 12)].active = false;
-																	this.levels[(this.i - 13)].active = false;
-																	this.levels[(this.i - 14)].active = false;
-																	System.Single s14 = 0.5f;
-																	o = new UnityEngine.WaitForSeconds(s14);
-																	yield return (object)o;
-																	this.levels[this.i].active = true;
-																}
-																else
-																{
-																	System.Boolean flag30 = num == 15;
-																	if (flag30)
-																	{
-																		this.i = 15;
-																		this.levels[this.i - 1].active = false;
-																		this.levels[this.i - 2].active = false;
-																		this.levels[this.i - 3].active = false;
-																		this.levels[this.i - 4].active = false;
-																		this.levels[(this.i - 5)].active = false;
-																		this.levels[(this.i - 6)].active = false;
-																		this.levels[(this.i - 7)].active = false;
-																		this.levels[(this.i - 8)].active = false;
-																		this.levels[(this.i - 9)].active = false;
-																		this.levels[(this.i - 10)].active = false;
-																		this.levels[(this.i - 11)].active = false;
-																		this.levels[(this.i - 12)].active = false;
-																		this.levels[(this.i - 13)].active = false;
-																		this.levels[(this.i - 14)].active = false;
-																		this.levels[(this.i - 15)].active = false;
-																		System.Single s15 = 0.5f;
-																		o = new UnityEngine.WaitForSeconds(s15);
-																		yield return (object)o;
-																		this.levels[this.i].active = true;
-																	}
-																}
-															}
-														}
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			// Unlike the other branches, i is incremented rather than set, so it ends at 1
+			// only when i started at 0.
+			this.i++;
+			this.levels[this.i - 1].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 2)
+		{
+			this.i = 2;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 3)
+		{
+			this.i = 3;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 4)
+		{
+			this.i = 4;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 5)
+		{
+			this.i = 5;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 6)
+		{
+			this.i = 6;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 7)
+		{
+			this.i = 7;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 8)
+		{
+			this.i = 8;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 9)
+		{
+			this.i = 9;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 10)
+		{
+			this.i = 10;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 11)
+		{
+			this.i = 11;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			this.levels[(this.i - 11)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 12)
+		{
+			this.i = 12;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			this.levels[(this.i - 11)].active = false;
+			this.levels[(this.i - 12)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 13)
+		{
+			this.i = 13;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			this.levels[(this.i - 11)].active = false;
+			this.levels[(this.i - 12)].active = false;
+			this.levels[(this.i - 13)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 14)
+		{
+			this.i = 14;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			this.levels[(this.i - 11)].active = false;
+			this.levels[(this.i - 12)].active = false;
+			this.levels[(this.i - 13)].active = false;
+			this.levels[(this.i - 14)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
+		}
+		else if (savedLevel == 15)
+		{
+			this.i = 15;
+			this.levels[this.i - 1].active = false;
+			this.levels[this.i - 2].active = false;
+			this.levels[this.i - 3].active = false;
+			this.levels[this.i - 4].active = false;
+			this.levels[(this.i - 5)].active = false;
+			this.levels[(this.i - 6)].active = false;
+			this.levels[(this.i - 7)].active = false;
+			this.levels[(this.i - 8)].active = false;
+			this.levels[(this.i - 9)].active = false;
+			this.levels[(this.i - 10)].active = false;
+			this.levels[(this.i - 11)].active = false;
+			this.levels[(this.i - 12)].active = false;
+			this.levels[(this.i - 13)].active = false;
+			this.levels[(this.i - 14)].active = false;
+			this.levels[(this.i - 15)].active = false;
+			yield return new UnityEngine.WaitForSeconds(0.5f);
+			this.levels[this.i].active = true;
 		}
 	}
 

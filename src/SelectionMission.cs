@@ -12,15 +12,13 @@ public class SelectionMission : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// "ON" == 0 means sound on, 1 off; other values leave the audio source untouched.
-		System.Boolean flag = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-		if (flag)
+		if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 		{
 			this.audio.Play();
 		}
 		else
 		{
-			System.Boolean flag2 = UnityEngine.PlayerPrefs.GetInt("ON") == 1;
-			if (flag2)
+			if (UnityEngine.PlayerPrefs.GetInt("ON") == 1)
 			{
 				this.audio.Stop();
 			}
@@ -29,39 +27,31 @@ public class SelectionMission : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		System.Boolean flag = UnityEngine.Input.GetMouseButtonDown(0);
-		if (flag)
+		if (UnityEngine.Input.GetMouseButtonDown(0))
 		{
-			System.Boolean flag2 = this.city1.HitTest(UnityEngine.Input.mousePosition);
-			if (flag2)
+			if (this.city1.HitTest(UnityEngine.Input.mousePosition))
 			{
 				// The click sound is asked for after LoadLevel, which takes effect at the end of
 				// the frame, so the sound may be cut off by the scene change.
 				UnityEngine.Application.LoadLevel("SelectLevel");
-				System.Boolean flag3 = UnityEngine.PlayerPrefs.GetInt("ON") == 0;
-				if (flag3)
+				if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 				{
 					this.audio.PlayOneShot(this.buttonClick);
 				}
 			}
 		}
-		System.Boolean flag4 = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
-		if (flag4)
+		if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
 		{
-			System.Boolean flag5 = UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape);
-			if (flag5)
+			if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape))
 			{
-				System.Collections.IEnumerator routine = this.level_to_load();
-				base.StartCoroutine_Auto(routine);
+				base.StartCoroutine_Auto(this.level_to_load());
 			}
 		}
 	}
 
 	public virtual System.Collections.IEnumerator level_to_load()
 	{
-		System.Single s = 0.2f;
-		object o = new UnityEngine.WaitForSeconds(s);
-		yield return (object)o;
+		yield return new UnityEngine.WaitForSeconds(0.2f);
 		UnityEngine.Application.LoadLevel("MainMenu");
 	}
 
