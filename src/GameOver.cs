@@ -30,7 +30,7 @@ public class GameOver : MonoBehaviour
         Interstitial = (GameObject)Resources.Load("Interstitial", typeof(GameObject));
         // WaitForSeconds uses scaled time, so this must come before timeScale is set to 0 or it
         // would never finish.
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         Instantiate(Interstitial, Vector3.zero, Quaternion.identity);
         // The "ON" setting: 0 plays the music, 1 stops it, any other value leaves the audio as it
         // is.
@@ -44,7 +44,7 @@ public class GameOver : MonoBehaviour
         }
         // Pauses the game; Update still runs and reads touches, which is how the buttons work
         // while paused.
-        Time.timeScale = (float)0;
+        Time.timeScale = 0;
     }
 
     public void Update() {
@@ -70,11 +70,11 @@ public class GameOver : MonoBehaviour
                         if (rePlay.HitTest(touch0.position)) {
                             // timeScale is reset before loading so the next scene does not start
                             // paused.
-                            Time.timeScale = (float)1;
+                            Time.timeScale = 1;
                             clearData();
                             Application.LoadLevel(Application.loadedLevel);
                         } else if (quit.HitTest(touch0.position)) {
-                            Time.timeScale = (float)1;
+                            Time.timeScale = 1;
                             clearData();
                             Application.LoadLevel("MainMenu");
                         }

@@ -33,11 +33,11 @@ public class ObjectiveScereen_1 : MonoBehaviour
 				if ( touch.phase == TouchPhase.Began && startMission.HitTest( touch.position)  ) 
 				{
 					audio.PlayOneShot(buttonClick);
-					startMission.texture = startSelector[1] as Texture2D;
+					startMission.texture = startSelector[1];
 				}
 				if ( touch.phase == TouchPhase.Ended  &&  startMission.HitTest( touch.position) ) 
 				{
-					startMission.texture = startSelector[0] as Texture2D;
+					startMission.texture = startSelector[0];
 					this.gameObject.active = false;
 					Game.active = true;
 					pauseButton.active = true;

@@ -63,7 +63,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		UnityEngine.Time.timeScale = 1;
-		UnityEngine.Debug.Log(mission_no as object);
+		UnityEngine.Debug.Log(mission_no);
 		this.unlocked = UnityEngine.PlayerPrefs.GetInt("unlocked");
 		// When mission_no is false, arrange_level never runs, so no panel is switched on by Start.
 		if (mission_no)
@@ -481,8 +481,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void lock_unlock()
 	{
-		System.Boolean flag = this.i > this.unlocked;
-		if (flag)
+		if (this.i > this.unlocked)
 		{
 			this.lockedImg.active = true;
 		}

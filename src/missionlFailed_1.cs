@@ -39,16 +39,16 @@ public class missionlFailed_1 : MonoBehaviour
 				if ( touch.phase == TouchPhase.Began && replay.HitTest( touch.position)  ) 
 				{
 					audio.PlayOneShot(buttonClick);
-					replay.texture = replaySelectors[1] as Texture2D;
+					replay.texture = replaySelectors[1];
 				}
 				else if ( touch.phase == TouchPhase.Began  &&  home.HitTest( touch.position) ) 
 				{
 					audio.PlayOneShot(buttonClick);
-					home.texture = homeSelectors[1] as Texture2D;
+					home.texture = homeSelectors[1];
 				}
 				if ( touch.phase == TouchPhase.Ended && replay.HitTest( touch.position) ) 
 				{
-					replay.texture = replaySelectors[0] as Texture2D;
+					replay.texture = replaySelectors[0];
 					audio.PlayOneShot(buttonClick);
 					// Both buttons load the same scene and differ only in the stored levelToLoad:
 					// 1 for replay, -2 for home.
@@ -57,7 +57,7 @@ public class missionlFailed_1 : MonoBehaviour
 				}
 				else if ( touch.phase == TouchPhase.Ended   &&   home.HitTest( touch.position) ) 
 				{
-					home.texture = homeSelectors[0] as Texture2D;
+					home.texture = homeSelectors[0];
 					PlayerPrefs.SetInt("levelToLoad" , -2);
 					Application.LoadLevel("Infinite");
 				}	
