@@ -32,7 +32,7 @@ public class Enemy1:MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject goEnemyTarget1 = GameObject.FindGameObjectWithTag("Player") as GameObject;
+		GameObject goEnemyTarget1 = GameObject.FindGameObjectWithTag("Player");
 		target = goEnemyTarget1.transform;
 		getIntial = ME.rotation;
 		ready = true;

@@ -42,7 +42,7 @@ public class Enemy2:MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		GameObject goEnemyTarget2 = GameObject.FindGameObjectWithTag("Player") as GameObject;
+		GameObject goEnemyTarget2 = GameObject.FindGameObjectWithTag("Player");
 		target = goEnemyTarget2.transform;
 		getIntial = ME.rotation;
 		ready = true;

@@ -38,7 +38,7 @@ public class Enemy3:MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject goEnemyTarget3 = GameObject.FindGameObjectWithTag("Player") as GameObject;
+		GameObject goEnemyTarget3 = GameObject.FindGameObjectWithTag("Player");
 		target = goEnemyTarget3.transform;
 		getIntial = ME.rotation;
 		ready = true;

@@ -63,8 +63,8 @@ public class Enemy7 : MonoBehaviour
     }
 
     public void Start() {
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-        target = gameObject.transform;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        target = player.transform;
         // Stored boxed as object, so reading it back needs a cast to Quaternion.
         getIntial = ME.rotation;
         ready = true;
@@ -74,14 +74,12 @@ public class Enemy7 : MonoBehaviour
     }
 
     public void Update() {
-        // Used only to compare the bool fields against true.
-        var bool0 = true;
         if (!hit && !die) {
             move();            
         }
         // once and die are both set by hitCount, and once is cleared here, so this death block
         // runs a single time per kill.
-        if (once == bool0 && die == bool0) {
+        if (once && die) {
             getData();
             ((EnemyFire)GameObject.Find("Enemy7").GetComponent(typeof(EnemyFire))).enabled = false;
             // Stops the repeating Rotate from callRotate so it cannot replace the death animation
@@ -89,7 +87,7 @@ public class Enemy7 : MonoBehaviour
             CancelInvoke("Rotate");
             animation.wrapMode = WrapMode.ClampForever;
             animation.Play("Take 001");
-            animation["Take 001"].speed = (float)0.6;
+            animation["Take 001"].speed = 0.6f;
             once = false;      
             // Set after the count is raised, so any later hitCount is ignored and the kill is
             // counted only once.
@@ -102,11 +100,10 @@ public class Enemy7 : MonoBehaviour
     /// before the checks below pick walk or idle.
     /// </summary>
     public void move() {
-        var bool0 = true;
         animation.wrapMode = WrapMode.Loop;
         animation.Play("walk");
-        animation["walk"].speed = (float)0.6;
-        if (ready == bool0) {
+        animation["walk"].speed = 0.6f;
+        if (ready) {
             ME.rotation = point1.transform.rotation;
             transform.position = Vector3.MoveTowards(transform.position, point1.transform.position, moveSpeed * Time.deltaTime);
         }
@@ -124,14 +121,14 @@ public class Enemy7 : MonoBehaviour
         }
         if (!ready) {            
             animation.Play("walk");
-            animation["walk"].speed = (float)0.8;
+            animation["walk"].speed = 0.8f;
             ME.rotation = point2.transform.rotation;
             transform.position = Vector3.MoveTowards(transform.position, point2.transform.position, moveSpeed * Time.deltaTime);
         }
         if (transform.position == point2.transform.position) {
             // Overwrites point1's rotation, which the walk back copies as this enemy's facing, so
             // point1 is turned to a yaw of 50 degrees from the first return on.
-            point1.transform.eulerAngles = new Vector3(0, (float)50, 0);
+            point1.transform.eulerAngles = new Vector3(0, 50, 0);
             animation.Play("Idle1");
             timer += Time.deltaTime;
             if (timer >= 5) {
@@ -153,7 +150,7 @@ public class Enemy7 : MonoBehaviour
         // dir and direction are stored but never read within this class.
         direction = Vector3.Dot(dir, transform.forward);
         animation.Play("ShootStraight");
-        animation["ShootStraight"].speed = (float)0.5;
+        animation["ShootStraight"].speed = 0.5f;
         ((EnemyFire)gameObject.GetComponent(typeof(EnemyFire))).enabled = true;
 
     }
@@ -165,7 +162,7 @@ public class Enemy7 : MonoBehaviour
     public void callRotate() {
         hit = true;
         if (!die && !once) {
-            InvokeRepeating("Rotate", (float)0.01, (float)0.01);
+            InvokeRepeating("Rotate", 0.01f, 0.01f);
         }
     }
 
@@ -189,55 +186,54 @@ public class Enemy7 : MonoBehaviour
     /// The "killed" key is the same for every level, so it holds the latest level's total.
     /// </summary>
     public void getData() {
-        string message = Application.loadedLevelName;
-        Debug.Log("name" + message);
-        var enum0 = message;
-        if (enum0 == "counterStrike1") {
+        string scene = Application.loadedLevelName;
+        Debug.Log("name" + scene);
+        if (scene == "counterStrike1") {
             Sniper.killing1++;
             Debug.Log("killings" + Sniper.killing1);
             PlayerPrefs.SetInt("killed", Sniper.killing1);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike2") {
+        } else if (scene == "counterStrike2") {
             SniperMan2.killing2++;
             Debug.Log("killings" + SniperMan2.killing2);
             PlayerPrefs.SetInt("killed", SniperMan2.killing2);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike3") {
+        } else if (scene == "counterStrike3") {
             SniperMan3.killing3++;
             Debug.Log("killings" + SniperMan3.killing3);
             PlayerPrefs.SetInt("killed", SniperMan3.killing3);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike4") {
+        } else if (scene == "counterStrike4") {
             SniperMan4.killing4++;
             Debug.Log("killings" + SniperMan4.killing4);
             PlayerPrefs.SetInt("killed", SniperMan4.killing4);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike5") {
+        } else if (scene == "counterStrike5") {
             SniperMan5.killing5++;
             Debug.Log("killings" + SniperMan5.killing5);
             PlayerPrefs.SetInt("killed", SniperMan5.killing5);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike6") {
+        } else if (scene == "counterStrike6") {
             SniperMan6.killing6++;
             Debug.Log("killings" + SniperMan6.killing6);
             PlayerPrefs.SetInt("killed", SniperMan6.killing6);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike7") {
+        } else if (scene == "counterStrike7") {
             SniperMan7.killing7++;
             Debug.Log("killings" + SniperMan7.killing7);
             PlayerPrefs.SetInt("killed", SniperMan7.killing7);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike8") {
+        } else if (scene == "counterStrike8") {
             SniperMan8.killing8++;
             Debug.Log("killings" + SniperMan8.killing8);
             PlayerPrefs.SetInt("killed", SniperMan8.killing8);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike9") {
+        } else if (scene == "counterStrike9") {
             SniperMan9.killing9++;
             Debug.Log("killings" + SniperMan9.killing9);
             PlayerPrefs.SetInt("killed", SniperMan9.killing9);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike10") {
+        } else if (scene == "counterStrike10") {
             SniperMan10.killing10++;
             Debug.Log("killings" + SniperMan10.killing10);
             PlayerPrefs.SetInt("killed", SniperMan10.killing10);

@@ -15,7 +15,7 @@ public class EnemyBullet : MonoBehaviour
     public Vector3 pos;
 
     public EnemyBullet() {
-        speed = (float)1;
+        speed = 1;
     }
 
     public void Start() {
@@ -30,7 +30,7 @@ public class EnemyBullet : MonoBehaviour
         transform.position = Vector3.MoveTowards(transform.position, pos, speed);
         // Called every frame, but the object is destroyed 3 seconds after the first call at the
         // latest.
-        Destroy(gameObject, (float)3);
+        Destroy(gameObject, 3);
     }
 
     public void OnCollisionEnter(Collision collision) {

@@ -20,8 +20,8 @@ public class EnemyFire : MonoBehaviour
     public static bool is_game_over;
 
     public EnemyFire() {
-        fireRate = (float)0.5;
-        nextShot = (float)0.01;
+        fireRate = 0.5f;
+        nextShot = 0.01f;
     }
 
     static EnemyFire() {

@@ -61,12 +61,12 @@ public class EnemyPlay : MonoBehaviour
     private bool moving;
 
     public EnemyPlay() {
-        fireRate = (float)0.5;
-        nextShot = (float)0.01;
+        fireRate = 0.5f;
+        nextShot = 0.01f;
         moveSpeed = 2;
         rotationSpeed = 1;
-        range = (float)100;
-        speed = (float)1;
+        range = 100;
+        speed = 1;
     }
 
     public void Awake() { 
@@ -74,8 +74,8 @@ public class EnemyPlay : MonoBehaviour
     }
 
     public void Start() {
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-        target = gameObject.transform;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        target = player.transform;
         targetPos = target.transform.position;
         getIntial = ME.rotation;
         ready = true;
@@ -93,8 +93,8 @@ public class EnemyPlay : MonoBehaviour
     public void Attack() {        
         // Reads indexes 0 and 1 only, so frndArray needs at least two entries; only the distance
         // to index 1 is kept after the loop.
-        for (var i = (float)0; i <= 1; i = i + 1) {
-            frndDistance = Vector3.Distance(ME.position, frndArray[(int)i].transform.position);
+        for (int i = 0; i <= 1; i++) {
+            frndDistance = Vector3.Distance(ME.position, frndArray[i].transform.position);
         }
         if (frndDistance < range) {
             ME.rotation = Quaternion.Slerp(ME.rotation, Quaternion.LookRotation(target.position - ME.position), rotationSpeed * Time.deltaTime);
@@ -105,14 +105,13 @@ public class EnemyPlay : MonoBehaviour
 
     public IEnumerator move() {
         moving = true;
-        var bool0 = true;
         animation.wrapMode = WrapMode.Loop;
         animation.Play("Walk");
-        animation["Walk"].speed = (float)0.8;
-        if (ready == bool0) {
+        animation["Walk"].speed = 0.8f;
+        if (ready) {
             // Forces p1's yaw to 230 degrees each frame before its rotation is copied, which
             // undoes the value written at p2.
-            p1.transform.eulerAngles = new Vector3(0, (float)230, 0);
+            p1.transform.eulerAngles = new Vector3(0, 230, 0);
             ME.rotation = p1.transform.rotation;
             transform.position = Vector3.MoveTowards(transform.position, p1.transform.position, speed * Time.deltaTime);
         }
@@ -120,18 +119,18 @@ public class EnemyPlay : MonoBehaviour
             // Cleared before the wait, so after the 3 second idle this call heads for p2.
             ready = false;
             animation.Play("Idle");
-            yield return new WaitForSeconds((float)3);
+            yield return new WaitForSeconds(3);
         }
         if (!ready) {            
             animation.Play("Walk");
-            animation["Walk"].speed = (float)0.8;
+            animation["Walk"].speed = 0.8f;
             ME.rotation = p2.transform.rotation;
             transform.position = Vector3.MoveTowards(transform.position, p2.transform.position, speed * Time.deltaTime);
         }
         if (transform.position == p2.transform.position) {
-            p1.transform.eulerAngles = new Vector3(10, (float)200, 0);
+            p1.transform.eulerAngles = new Vector3(10, 200, 0);
             animation.Play("Idle");
-            yield return new WaitForSeconds((float)3);
+            yield return new WaitForSeconds(3);
             // Only set after the 3 second idle, so the walk back to p1 starts then.
             ready = true;
         }
@@ -158,7 +157,7 @@ public class EnemyPlay : MonoBehaviour
     public void callRotate() {
         // Setting die stops Update from starting new patrol coroutines; one already waiting still
         // goes on once.
-        InvokeRepeating("Rotate", (float)0.01, (float)0.01);           
+        InvokeRepeating("Rotate", 0.01f, 0.01f);           
         die = true;
         Debug.Log("SENDDDDDDDDDDD");
     }
@@ -168,10 +167,9 @@ public class EnemyPlay : MonoBehaviour
             Debug.Log("collision");
             // Each laser hit shrinks the health bar's x scale by 0.02, so 50 hits take a scale of
             // 1 to 0; it can fall below 0.
-            var x0 = healthbar.transform.localScale.x - (float)0.02;
-            var v0 = healthbar.transform.localScale;
-            v0.x = x0;
-            healthbar.transform.localScale = v0;
+            Vector3 scale = healthbar.transform.localScale;
+            scale.x -= 0.02f;
+            healthbar.transform.localScale = scale;
         }
     }
 }

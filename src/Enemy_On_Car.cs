@@ -57,8 +57,8 @@ public class Enemy_On_Car : MonoBehaviour
     }
 
     public void Start() {
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-        target = gameObject.transform;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        target = player.transform;
         getIntial = ME.rotation;
         hit_on_car = false;
         ready = true;
@@ -68,17 +68,16 @@ public class Enemy_On_Car : MonoBehaviour
     }
 
     public void Update() {
-        var bool0 = true;
         // Empty branch: this enemy stays in place whether hit or not.
         if (!hit) {
         }
         // once is cleared below, so the death block runs a single time per kill.
-        if (once == bool0 && die == bool0) {
+        if (once && die) {
             getData();
             CancelInvoke("Rotate");
             animation.wrapMode = WrapMode.ClampForever;
             animation.Play("AimDeath");
-            animation["AimDeath"].speed = (float)0.6;
+            animation["AimDeath"].speed = 0.6f;
             once = false;
             // Blocks further hitCount calls so the level counter rises only once.
             done3 = true;
@@ -99,14 +98,14 @@ public class Enemy_On_Car : MonoBehaviour
         // Stored but not read within this class.
         direction = Vector3.Dot(dir, transform.forward);
         animation.Play("ShootStraight");
-        animation["ShootStraight"].speed = (float)0.5;
+        animation["ShootStraight"].speed = 0.5f;
     }
 
     public void callRotate() {
         hit = true;
         // Prevents starting the repeating turn on a dying enemy.
         if (!die && !once) {
-            InvokeRepeating("Rotate", (float)0.01, (float)0.01);
+            InvokeRepeating("Rotate", 0.01f, 0.01f);
         }
     }
 
@@ -125,55 +124,54 @@ public class Enemy_On_Car : MonoBehaviour
     /// Same per-level counter update as in Enemy7; an unknown scene name changes nothing.
     /// </summary>
     public void getData() {
-        string message = Application.loadedLevelName;
-        Debug.Log("name" + message);
-        var enum0 = message;
-        if (enum0 == "counterStrike1") {
+        string scene = Application.loadedLevelName;
+        Debug.Log("name" + scene);
+        if (scene == "counterStrike1") {
             Sniper.killing1++;
             Debug.Log("killings" + Sniper.killing1);
             PlayerPrefs.SetInt("killed", Sniper.killing1);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike2") {
+        } else if (scene == "counterStrike2") {
             SniperMan2.killing2++;
             Debug.Log("killings" + SniperMan2.killing2);
             PlayerPrefs.SetInt("killed", SniperMan2.killing2);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike3") {
+        } else if (scene == "counterStrike3") {
             SniperMan3.killing3++;
             Debug.Log("killings" + SniperMan3.killing3);
             PlayerPrefs.SetInt("killed", SniperMan3.killing3);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike4") {
+        } else if (scene == "counterStrike4") {
             SniperMan4.killing4++;
             Debug.Log("killings" + SniperMan4.killing4);
             PlayerPrefs.SetInt("killed", SniperMan4.killing4);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike5") {
+        } else if (scene == "counterStrike5") {
             SniperMan5.killing5++;
             Debug.Log("killings" + SniperMan5.killing5);
             PlayerPrefs.SetInt("killed", SniperMan5.killing5);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike6") {
+        } else if (scene == "counterStrike6") {
             SniperMan6.killing6++;
             Debug.Log("killings" + SniperMan6.killing6);
             PlayerPrefs.SetInt("killed", SniperMan6.killing6);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike7") {
+        } else if (scene == "counterStrike7") {
             SniperMan7.killing7++;
             Debug.Log("killings" + SniperMan7.killing7);
             PlayerPrefs.SetInt("killed", SniperMan7.killing7);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike8") {
+        } else if (scene == "counterStrike8") {
             SniperMan8.killing8++;
             Debug.Log("killings" + SniperMan8.killing8);
             PlayerPrefs.SetInt("killed", SniperMan8.killing8);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike9") {
+        } else if (scene == "counterStrike9") {
             SniperMan9.killing9++;
             Debug.Log("killings" + SniperMan9.killing9);
             PlayerPrefs.SetInt("killed", SniperMan9.killing9);
             Debug.Log("killed" + PlayerPrefs.GetInt("killed"));
-        } else if (enum0 == "counterStrike10") {
+        } else if (scene == "counterStrike10") {
             SniperMan10.killing10++;
             Debug.Log("killings" + SniperMan10.killing10);
             PlayerPrefs.SetInt("killed", SniperMan10.killing10);

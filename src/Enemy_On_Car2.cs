@@ -68,11 +68,9 @@ public class Enemy_On_Car2 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-		bool value_called=true;
-
         // once is true only between hitCount and this block, so getData and the death animation
         // run a single time per death.
-        if (once == value_called && die == value_called)
+        if (once && die)
         {
             getData();
             // Stops the repeating Rotate, so the shooting animation cannot replace AimDeath.
@@ -136,11 +134,11 @@ public class Enemy_On_Car2 : MonoBehaviour
     //Accessing Data from Player
     public virtual void getData()
     {
-        string main = Application.loadedLevelName;
-        Debug.Log("name" + main);
+        string scene = Application.loadedLevelName;
+        Debug.Log("name" + scene);
         // The loaded scene name decides which sniper counter goes up. The shared "killed" pref is
         // overwritten with that level's count. Scene names not listed here change nothing.
-        switch (main)
+        switch (scene)
 		{
 			case "counterStrike1":
         Sniper.killing1 = Sniper.killing1 + 1;

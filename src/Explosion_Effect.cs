@@ -26,7 +26,7 @@ public class Explosion_Effect : MonoBehaviour
     public float safeDistance;
 
     public Explosion_Effect() {
-        safeDistance = (float)20;
+        safeDistance = 20;
     }
 
     public void Start() {
@@ -38,22 +38,22 @@ public class Explosion_Effect : MonoBehaviour
 
     public void add_explosion() {
         // Captured once so every enemy is pushed from the same centre.
-        Vector3 v0 = transform.position;
+        Vector3 centre = transform.position;
         theClonedExplosion = (Transform)Instantiate(particals_system, spot.transform.position, spot.transform.rotation);
-        var index0 = 0;
-        while (index0 < enemy.Length) {
-            distance = Vector3.Magnitude(transform.position - enemy[index0].transform.position);
+        int i = 0;
+        while (i < enemy.Length) {
+            distance = Vector3.Magnitude(transform.position - enemy[i].transform.position);
             Debug.Log("distance" + distance);
             if (distance < safeDistance) {
-                enemy[index0].rigidbody.AddExplosionForce(power, v0, radius, upModifier);
+                enemy[i].rigidbody.AddExplosionForce(power, centre, radius, upModifier);
                 // Assumes enemy[i] is named "Enemy" + (i + 1), so the array order must match the
                 // scene names; a missing name makes Find return null and this call throws.
-                GameObject.Find("Enemy" + (index0 + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
+                GameObject.Find("Enemy" + (i + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
                 // No DontRequireReceiver here, so the object must have a hitCount method or Unity
                 // logs an error.
-                GameObject.Find("Enemy" + (index0 + 1)).SendMessage("hitCount");
+                GameObject.Find("Enemy" + (i + 1)).SendMessage("hitCount");
             }
-            index0++;
+            i++;
         }
         // Destroyed at the end of the first call, so the explosion happens once even though
         // OnCollisionEnter can call it again.

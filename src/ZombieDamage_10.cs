@@ -30,7 +30,7 @@ public class ZombieDamage_10 : MonoBehaviour
 		{
 			return;
 		}
-		this.Replace(((int)damage));
+		this.Replace((int)damage);
 	}
 
 	public virtual void Replace(int score)
