@@ -21,14 +21,13 @@ public class CAR3 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-		bool value_called=true;
         // Moves along the car's own forward axis at movespeed units per second. Example: 3 * 0.02
         // s = 0.06 units in that frame.
         transform.Translate(0, 0, movespeed * Time.deltaTime);
 
         // Once the shared hit flag is true, speed is set to zero. Nothing shown here sets it back,
         // so the car stays stopped.
-        if (Enemy_On_Car.hit_on_car == value_called)
+        if (Enemy_On_Car.hit_on_car)
         {
             movespeed = 0;
 

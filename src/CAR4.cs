@@ -18,11 +18,10 @@ public class CAR4 : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		
-		bool x = true;
 		transform.Translate (0, 0, movespeed * Time.deltaTime);
 		// Speed is set to 0 only after this frame's move, so the vehicle travels one last step
 		// before stopping.
-		if (Enemy_On_Car.hit_on_car == x)
+		if (Enemy_On_Car.hit_on_car)
 			movespeed = 0;
 	}
 	

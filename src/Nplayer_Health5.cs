@@ -45,7 +45,6 @@ public class Nplayer_Health5 : MonoBehaviour {
 
 	public virtual void  Update (){
 	
-		var over = true;
 		bullets = NSniperMan5.bulletUsed;
 		med_kit.active = true;
 		if (curHealth <= 30 && kit_left > 0 ){
@@ -57,7 +56,7 @@ public class Nplayer_Health5 : MonoBehaviour {
 		StartCoroutine( this.over());
 		// Health is forced to 0 while game over holds, and the bullet count is saved with a cast
 		// that expects an int.
-		if (EnemyFire.is_game_over == over){
+		if (EnemyFire.is_game_over){
 			curHealth = 0;
 			Debug.Log("EnemyFire" + EnemyFire.is_game_over);
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets );
@@ -145,7 +144,6 @@ public class Nplayer_Health5 : MonoBehaviour {
 	/// are gone (after 1.2 s); otherwise the game-over flag is cleared.
 	/// </summary>
 	public virtual IEnumerator over (){
-		var quit = true;
 		if(NSniperMan5.killingN5 < 8 && curHealth <= 0){
 		med_kit.active = false;
 		curHealth= 0;
@@ -153,7 +151,7 @@ public class Nplayer_Health5 : MonoBehaviour {
 		EnemyFire.is_game_over = true;
 		Debug.Log(EnemyFire.is_game_over);
 	
-		}else if(NSniperMan5.killingN5 < 8 && NSniperMan5.zeroBullet == quit){
+		}else if(NSniperMan5.killingN5 < 8 && NSniperMan5.zeroBullet){
 		yield return new WaitForSeconds (1.2f);
 		EnemyFire.is_game_over = true;
 		

@@ -96,7 +96,7 @@ public class SniperMan4 : MonoBehaviour
       // Statics outlive scene loads, so kills, bullets used, timeout and the empty flag from a
       // previous run are reset here.
       SniperMan4.time_End = false;
-      SniperMan4.bulletUsed = (object) 0;
+      SniperMan4.bulletUsed = 0;
       this.timeCounter = true;
       SniperMan4.zeroBullet = false;
       SniperMan4.killing4 = 0;
@@ -125,7 +125,7 @@ public class SniperMan4 : MonoBehaviour
       }
       if (Application.platform == RuntimePlatform.WindowsPlayer && Input.GetKey(KeyCode.Escape))
         Application.LoadLevel("MainMenu");
-      this.madic_kit = (object) PlayerPrefs.GetInt("kitUsed");
+      this.madic_kit = PlayerPrefs.GetInt("kitUsed");
       // Nothing here clears this condition. Once reached, this block runs every frame, rewriting
       // the same prefs and starting another Winer each time.
       if (SniperMan4.killing4 >= 2)
@@ -147,7 +147,7 @@ public class SniperMan4 : MonoBehaviour
         this.countDownTime.text = string.Empty + Mathf.RoundToInt(this.timer);
       }
       // Checked even after counting stops, so time_End stays set once the timer reaches zero.
-      if ((double) this.timer <= 0.0)
+      if (this.timer <= 0f)
       {
         SniperMan4.time_End = true;
         this.timeCounter = false;
@@ -158,7 +158,7 @@ public class SniperMan4 : MonoBehaviour
       {
         foreach (Touch touch in Input.touches)
         {
-          if (touch.phase == TouchPhase.Began && this.fire.HitTest((Vector3) touch.position))
+          if (touch.phase == TouchPhase.Began && this.fire.HitTest(touch.position))
             this.fireSniper();
         }
       }
@@ -173,11 +173,10 @@ public class SniperMan4 : MonoBehaviour
         this.aiming = false;
         this.inScope = false;
         this.curVect = this.hipPosition - this.transform.localPosition;
-        Component[] componentsInChildren = this.GetComponentsInChildren(typeof (Renderer));
-        for (int index = 0; index < componentsInChildren.Length; ++index)
+        foreach (Renderer render in this.GetComponentsInChildren(typeof (Renderer)))
         {
-          if (((Renderer) componentsInChildren[index]).name != "muzzle_flash")
-            ((Renderer) componentsInChildren[index]).renderer.enabled = true;
+          if (render.name != "muzzle_flash")
+            render.renderer.enabled = true;
         }
       }
       // Moves toward hipPosition at curVect.magnitude / aimSpeed units per second and snaps when
@@ -190,17 +189,17 @@ public class SniperMan4 : MonoBehaviour
       if (this.isFiring)
         this.triggerTime += this.inaccuracyIncreaseOverTime;
       // The base clamp runs last, so it wins if the bounds cross.
-      if ((double) this.triggerTime >= (double) this.maximumInaccuracy)
+      if (this.triggerTime >= this.maximumInaccuracy)
         this.triggerTime = this.maximumInaccuracy;
-      if ((double) this.triggerTime <= (double) this.baseInaccuracy)
+      if (this.triggerTime <= this.baseInaccuracy)
         this.triggerTime = this.baseInaccuracy;
-      if ((double) this.nextFireTime > (double) Time.time)
+      if (this.nextFireTime > Time.time)
         this.isFiring = false;
     }
 
     public virtual IEnumerator Winer()
     {
-      yield return (object) new WaitForSeconds(1f);
+      yield return new WaitForSeconds(1f);
       this.Win.active = true;
     }
 
@@ -220,12 +219,12 @@ public class SniperMan4 : MonoBehaviour
         // just before now. The loop below then fires one bullet instead of catching up on missed
         // ones. Example: fireRate 0.1, now 5.0, nextFireTime 4.0 gives about 4.98, so one shot
         // fires and the next is allowed at 5.1.
-        if ((double) (Time.time - this.fireRate) > (double) this.nextFireTime)
+        if (Time.time - this.fireRate > this.nextFireTime)
           this.nextFireTime = Time.time - Time.deltaTime;
         // Each pass moves nextFireTime past Time.time, so this loop runs at most once per call.
         // This gate limits press, hold and touch together to one shot per fireRate, even when
         // several call in the same frame.
-        while ((double) this.nextFireTime < (double) Time.time)
+        while (this.nextFireTime < Time.time)
         {
           this.StartCoroutine_Auto(this.fireOneBullet());
           this.nextFireTime = Time.time + this.fireRate;
@@ -238,13 +237,13 @@ public class SniperMan4 : MonoBehaviour
     public virtual IEnumerator fireOneBullet()
     {
       // Shots taken from a full magazine: 50 per magazine with 47 left gives 3.
-      this.bulletsLeft = this.bulletsLeft - 1;
-      SniperMan4.bulletUsed = (object) (this.bulletsPerMag - this.bulletsLeft);
+      this.bulletsLeft--;
+      SniperMan4.bulletUsed = this.bulletsPerMag - this.bulletsLeft;
       this.weaponAnim.animation.Play("SniperFireAnim");
       this.spark.active = true;
       // The ray is cast after this wait, so it follows where the camera points then, not at the
       // press.
-      yield return (object) new WaitForSeconds(0.01f);
+      yield return new WaitForSeconds(0.01f);
       if (this.spark.active)
         this.spark.active = false;
       Vector3 direction = this.mainCamera.transform.TransformDirection(new Vector3(UnityEngine.Random.Range(-0.05f, 0.05f) * this.triggerTime / 3f, UnityEngine.Random.Range(-0.05f, 0.05f) * this.triggerTime / 3f, 1f));
@@ -262,7 +261,7 @@ public class SniperMan4 : MonoBehaviour
         {
           this.hitPoint = Vector3.Distance(hit.point, this.enemy[index].transform.position);
           Debug.Log("hitPoint" + this.hitPoint);
-          if ((double) this.hitPoint < (double) this.bullet_distance)
+          if (this.hitPoint < this.bullet_distance)
           {
             // Enemy index i is reached through the scene object named "Enemy" plus i+1, so enemy[]
             // must be ordered to match. A missing name makes GameObject.Find return null, and
@@ -274,13 +273,13 @@ public class SniperMan4 : MonoBehaviour
         }
         if (hit.transform.tag == "Untagged")
         {
-          GameObject mark = UnityEngine.Object.Instantiate((UnityEngine.Object) this.untagged, contactPoint, contactRotation) as GameObject;
+          GameObject mark = UnityEngine.Object.Instantiate(this.untagged, contactPoint, contactRotation) as GameObject;
           mark.transform.parent = hit.transform;
         }
         if (hit.transform.tag == "Barrel")
           ((Explosion_Effect) GameObject.Find("OilBarrels").GetComponent(typeof (Explosion_Effect))).enabled = true;
       }
-      GameObject hitEnemy = (GameObject) null;
+      GameObject hitEnemy = null;
       for (int index = 0; index < this.enemy.Length; ++index)
       {
         // On a miss the raycast leaves hit at its default with a null transform, so no enemy
@@ -290,7 +289,7 @@ public class SniperMan4 : MonoBehaviour
           hitEnemy = this.enemy[index];
           Debug.Log("hitedObject" + hitEnemy);
           GameObject.Find("Enemy" + (index + 1)).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
-          UnityEngine.Object.Instantiate((UnityEngine.Object) this.Blood, contactPoint, contactRotation);
+          UnityEngine.Object.Instantiate(this.Blood, contactPoint, contactRotation);
         }
       }
       if (hitEnemy != null)
@@ -302,10 +301,10 @@ public class SniperMan4 : MonoBehaviour
           // The hit enemy is at distance 0 from itself, so it is always alerted when frndrange is
           // positive. An enemy near both the impact and the hit enemy can receive callRotate
           // twice.
-          if ((double) this.frndDistance < (double) this.frndrange)
+          if (this.frndDistance < this.frndrange)
           {
             GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
-            Debug.Log((object) "found");
+            Debug.Log("found");
           }
         }
       }
@@ -320,10 +319,10 @@ public class SniperMan4 : MonoBehaviour
       else
       {
         this.playing = true;
-        yield return (object) new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         if (PlayerPrefs.GetInt("ON") == 0)
           this.audio.PlayOneShot(this.soundEmpty);
-        yield return (object) new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         this.playing = false;
       }
     }

@@ -110,7 +110,7 @@ public class SniperMan5 : MonoBehaviour
         this.timer += Time.deltaTime;
       if (Application.platform == RuntimePlatform.WindowsPlayer && Input.GetKey(KeyCode.Escape))
         Application.LoadLevel("MainMenu");
-      this.madic_kit = (object) PlayerPrefs.GetInt("kitUsed");
+      this.madic_kit = PlayerPrefs.GetInt("kitUsed");
       // The win here depends only on Enemy_On_Car.hit_on_car, not on a kill count. While it stays
       // true, this block repeats every frame.
       if (Enemy_On_Car.hit_on_car)
@@ -132,7 +132,7 @@ public class SniperMan5 : MonoBehaviour
       {
         foreach (Touch touch in Input.touches)
         {
-          if (touch.phase == TouchPhase.Began && this.fire.HitTest((Vector3) touch.position))
+          if (touch.phase == TouchPhase.Began && this.fire.HitTest(touch.position))
             this.fireSniper();
         }
       }
@@ -147,11 +147,10 @@ public class SniperMan5 : MonoBehaviour
         this.aiming = false;
         this.inScope = false;
         this.curVect = this.hipPosition - this.transform.localPosition;
-        Component[] componentsInChildren = this.GetComponentsInChildren(typeof (Renderer));
-        for (int index = 0; index < componentsInChildren.Length; ++index)
+        foreach (Renderer render in this.GetComponentsInChildren(typeof (Renderer)))
         {
-          if (((Renderer) componentsInChildren[index]).name != "muzzle_flash")
-            ((Renderer) componentsInChildren[index]).renderer.enabled = true;
+          if (render.name != "muzzle_flash")
+            render.renderer.enabled = true;
         }
       }
       // Moves toward hipPosition at curVect.magnitude / aimSpeed per second, snapping when under
@@ -163,17 +162,17 @@ public class SniperMan5 : MonoBehaviour
       if (this.isFiring)
         this.triggerTime += this.inaccuracyIncreaseOverTime;
       // The base clamp runs last and wins if the bounds cross.
-      if ((double) this.triggerTime >= (double) this.maximumInaccuracy)
+      if (this.triggerTime >= this.maximumInaccuracy)
         this.triggerTime = this.maximumInaccuracy;
-      if ((double) this.triggerTime <= (double) this.baseInaccuracy)
+      if (this.triggerTime <= this.baseInaccuracy)
         this.triggerTime = this.baseInaccuracy;
-      if ((double) this.nextFireTime > (double) Time.time)
+      if (this.nextFireTime > Time.time)
         this.isFiring = false;
     }
 
     public virtual IEnumerator Winer()
     {
-      yield return (object) new WaitForSeconds(1f);
+      yield return new WaitForSeconds(1f);
       this.Win.active = true;
     }
 
@@ -191,11 +190,11 @@ public class SniperMan5 : MonoBehaviour
         // If the last shot is more than one fireRate in the past, the schedule is pulled back to
         // just before now, so only one bullet fires. Example: fireRate 0.1, now 5.0, nextFireTime
         // 4.0 gives about 4.98, one shot, next at 5.1.
-        if ((double) (Time.time - this.fireRate) > (double) this.nextFireTime)
+        if (Time.time - this.fireRate > this.nextFireTime)
           this.nextFireTime = Time.time - Time.deltaTime;
         // nextFireTime moves past Time.time on each pass, so at most one shot per call. Press,
         // hold and touch all share this gate.
-        while ((double) this.nextFireTime < (double) Time.time)
+        while (this.nextFireTime < Time.time)
         {
           this.StartCoroutine_Auto(this.fireOneBullet());
           this.nextFireTime = Time.time + this.fireRate;
@@ -207,13 +206,13 @@ public class SniperMan5 : MonoBehaviour
 
     public virtual IEnumerator fireOneBullet()
     {
-      this.bulletsLeft = this.bulletsLeft - 1;
+      this.bulletsLeft--;
       // With 50 per magazine and 47 left this records 3.
-      SniperMan5.bulletUsed = (object) (this.bulletsPerMag - this.bulletsLeft);
+      SniperMan5.bulletUsed = this.bulletsPerMag - this.bulletsLeft;
       this.weaponAnim.animation.Play("SniperFireAnim");
       this.spark.active = true;
       // The ray is cast after this wait, using the camera's aim at that moment.
-      yield return (object) new WaitForSeconds(0.01f);
+      yield return new WaitForSeconds(0.01f);
       if (this.spark.active)
         this.spark.active = false;
       Vector3 direction = this.mainCamera.transform.TransformDirection(new Vector3(UnityEngine.Random.Range(-0.05f, 0.05f) * this.triggerTime / 3f, UnityEngine.Random.Range(-0.05f, 0.05f) * this.triggerTime / 3f, 1f));
@@ -230,7 +229,7 @@ public class SniperMan5 : MonoBehaviour
         {
           this.hitPoint = Vector3.Distance(hit.point, this.enemy[index].transform.position);
           Debug.Log("hitPoint" + this.hitPoint);
-          if ((double) this.hitPoint < (double) this.bullet_distance)
+          if (this.hitPoint < this.bullet_distance)
           {
             GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
             if (this.instruction && PlayerPrefs.GetInt("ON") == 0)
@@ -239,17 +238,17 @@ public class SniperMan5 : MonoBehaviour
         }
         if (hit.transform.tag == "Untagged")
         {
-          GameObject mark = UnityEngine.Object.Instantiate((UnityEngine.Object) this.untagged, contactPoint, contactRotation) as GameObject;
+          GameObject mark = UnityEngine.Object.Instantiate(this.untagged, contactPoint, contactRotation) as GameObject;
           mark.transform.parent = hit.transform;
         }
         // Concrete marks are parented to the wall so they move with it.
         if (hit.transform.tag == "Wall")
         {
-          GameObject wallMark = UnityEngine.Object.Instantiate((UnityEngine.Object) this.Concrete, contactPoint, contactRotation) as GameObject;
+          GameObject wallMark = UnityEngine.Object.Instantiate(this.Concrete, contactPoint, contactRotation) as GameObject;
           wallMark.transform.parent = hit.transform;
         }
       }
-      GameObject hitEnemy = (GameObject) null;
+      GameObject hitEnemy = null;
       for (int index = 0; index < this.enemy.Length; ++index)
       {
         // Etag is indexed by enemy position, so with a hit, enemy.Length must not exceed
@@ -261,7 +260,7 @@ public class SniperMan5 : MonoBehaviour
           // Messages go to the object named "Enemy" plus i+1, so enemy[] order must match those
           // names. A missing name makes Find return null, and SendMessage on it throws.
           GameObject.Find("Enemy" + (index + 1)).SendMessage("hitCount", SendMessageOptions.DontRequireReceiver);
-          UnityEngine.Object.Instantiate((UnityEngine.Object) this.Blood, contactPoint, contactRotation);
+          UnityEngine.Object.Instantiate(this.Blood, contactPoint, contactRotation);
         }
       }
       if (hitEnemy != null)
@@ -272,10 +271,10 @@ public class SniperMan5 : MonoBehaviour
           Debug.Log("frndDistance" + this.frndDistance);
           // The hit enemy is always within range of itself when frndrange is positive. An enemy
           // near both points can get callRotate twice.
-          if ((double) this.frndDistance < (double) this.frndrange)
+          if (this.frndDistance < this.frndrange)
           {
             GameObject.Find("Enemy" + (index + 1)).SendMessage("callRotate", SendMessageOptions.DontRequireReceiver);
-            Debug.Log((object) "found");
+            Debug.Log("found");
           }
         }
       }
@@ -289,10 +288,10 @@ public class SniperMan5 : MonoBehaviour
       else
       {
         this.playing = true;
-        yield return (object) new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         if (PlayerPrefs.GetInt("ON") == 0)
           this.audio.PlayOneShot(this.soundEmpty);
-        yield return (object) new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         this.playing = false;
       }
     }

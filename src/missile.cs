@@ -67,20 +67,20 @@ public class missile : MonoBehaviour
 			UnityEngine.Object.Destroy(base.gameObject);
 			startexplosion();
 		}
-		GameObject gameObject = null;
+		GameObject hitEnemy = null;
 		for (int i = 0; i < enemy.Length; i++)
 		{
 			// Etag is indexed by enemy's slot, so Etag needs at least as many entries as enemy.
 			if (collision.gameObject.tag == Etag[i])
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
-				gameObject = enemy[i];
-				Debug.Log("hitedObject" + gameObject);
+				hitEnemy = enemy[i];
+				Debug.Log("hitedObject" + hitEnemy);
 			}
 		}
-		for (int j = 0; gameObject != null && j < enemy.Length; j++)
+		for (int j = 0; hitEnemy != null && j < enemy.Length; j++)
 		{
-			frndDistance = Vector3.Distance(gameObject.transform.position, enemy[j].transform.position);
+			frndDistance = Vector3.Distance(hitEnemy.transform.position, enemy[j].transform.position);
 			Debug.Log("distance" + frndDistance);
 			// Enemies closer than frndrange to the hit one, itself included at distance 0, get
 			// "callRotate".

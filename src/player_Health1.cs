@@ -33,12 +33,10 @@ public class player_Health1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		bullets = Sniper.bulletUsed;
-		var flag2 = Sniper.zeroBullet;
 		// A new over() coroutine starts every frame, so the flag follows the latest check.
 		StartCoroutine_Auto(over());
-		if (EnemyFire.is_game_over == flag)
+		if (EnemyFire.is_game_over)
 		{
 			curHealth = 0;
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
@@ -93,24 +91,20 @@ public class player_Health1 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool flag = true;
-		if (Sniper.killing1 < 1 && Sniper.zeroBullet == flag)
+		if (Sniper.killing1 < 1 && Sniper.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.3f);
 			EnemyFire.is_game_over = true;
 		}
+		else if (Sniper.killing1 < 1 && Sniper.time_End)
+		{
+			yield return new WaitForSeconds(1f);
+			EnemyFire.is_game_over = true;
+		}
 		else
 		{
-			if (Sniper.killing1 < 1 && Sniper.time_End == flag)
-			{
-				yield return new WaitForSeconds(1f);
-				EnemyFire.is_game_over = true;
-			}
-			else
-			{
-				// Any check with a kill, or with bullets and time left, clears the game-over flag.
-				EnemyFire.is_game_over = false;
-			}
+			// Any check with a kill, or with bullets and time left, clears the game-over flag.
+			EnemyFire.is_game_over = false;
 		}
 	}
 

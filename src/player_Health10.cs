@@ -61,8 +61,8 @@ public class player_Health10 : MonoBehaviour
 		med_kit.active = true;
 		resolution = new Vector2(Screen.width, Screen.height);
 		// Scale factors against a 1280x800 layout; on 1920x1200 both are 1.5.
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		kit_left = total_kit;
 		kit_text.text = "" + kit_left;
@@ -73,7 +73,6 @@ public class player_Health10 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		bullets = SniperMan10.bulletUsed;
 		// At 30 health or below, with a kit left, the med kit icon animates.
 		if (!(curHealth > 30f) && kit_left > 0)
@@ -83,7 +82,7 @@ public class player_Health10 : MonoBehaviour
 		// A new over() coroutine starts every frame, so its delayed branches can run many times at
 		// once.
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
@@ -95,7 +94,7 @@ public class player_Health10 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -103,14 +102,11 @@ public class player_Health10 : MonoBehaviour
 		}
 		if (Input.touchCount > 0)
 		{
-			int num2 = 0;
-			Touch[] touches = Input.touches;
-			int num3 = touches.Length;
-			while (num2 < num3)
+			foreach (Touch touch in Input.touches)
 			{
 				// A kit is used only on a finished touch over its icon, before game over, with
 				// kits left and health below 100.
-				if (touches[num2].phase == TouchPhase.Ended && med_kit.HitTest(touches[num2].position) && !EnemyFire.is_game_over && kit_left > 0 && !(curHealth >= 100f))
+				if (touch.phase == TouchPhase.Ended && med_kit.HitTest(touch.position) && !EnemyFire.is_game_over && kit_left > 0 && !(curHealth >= 100f))
 				{
 					curHealth = 100f;
 					kit_left--;
@@ -134,7 +130,6 @@ public class player_Health10 : MonoBehaviour
 					// Resets the icon's scale, which the stopped animation may have left changed.
 					med_kit.transform.localScale = new Vector3(0.098f, 0.15f, 1f);
 				}
-				num2++;
 			}
 		}
 	}
@@ -181,7 +176,6 @@ public class player_Health10 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// The player loses if health runs out or bullets run out before six kills; otherwise the
 		// flag is cleared each frame.
 		if (SniperMan10.killing10 < 6 && !(curHealth > 0f))
@@ -193,7 +187,7 @@ public class player_Health10 : MonoBehaviour
 			EnemyFire.is_game_over = true;
 			Debug.Log(EnemyFire.is_game_over);
 		}
-		else if (SniperMan10.killing10 < 6 && SniperMan10.zeroBullet == num)
+		else if (SniperMan10.killing10 < 6 && SniperMan10.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;

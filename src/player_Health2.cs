@@ -41,8 +41,8 @@ public class player_Health2 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -51,11 +51,10 @@ public class player_Health2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		bullets = SniperMan2.bulletUsed;
 		// over() runs every frame, so is_game_over is recomputed from SniperMan2 state each time.
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			// Stores the bullets used this level for the game-over screen to read.
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
@@ -67,7 +66,7 @@ public class player_Health2 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -98,14 +97,13 @@ public class player_Health2 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Out of bullets before the one kill fails after 1.2 seconds; an alert fails at once.
-		if (SniperMan2.killing2 < 1 && SniperMan2.zeroBullet == num)
+		if (SniperMan2.killing2 < 1 && SniperMan2.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (SniperMan2.alert == num)
+		else if (SniperMan2.alert)
 		{
 			EnemyFire.is_game_over = true;
 		}

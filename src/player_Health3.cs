@@ -40,8 +40,8 @@ public class player_Health3 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -50,13 +50,12 @@ public class player_Health3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		bullets = SniperMan3.bulletUsed;
 		// Started every frame, so a delayed branch may set the flag in a later frame after the
 		// state has changed.
 		StartCoroutine(over());
 		// Unlike the other levels, the used bullet count is not stored here.
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
@@ -66,7 +65,7 @@ public class player_Health3 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -97,15 +96,14 @@ public class player_Health3 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Fewer than three kills with no bullets ends the level after 1.2 seconds; being behind
 		// the bus ends it after 1 second.
-		if (SniperMan3.killing3 < 3 && SniperMan3.zeroBullet == num)
+		if (SniperMan3.killing3 < 3 && SniperMan3.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (BusStop.behind_Bus == num)
+		else if (BusStop.behind_Bus)
 		{
 			yield return new WaitForSeconds(1f);
 			EnemyFire.is_game_over = true;

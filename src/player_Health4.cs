@@ -40,8 +40,8 @@ public class player_Health4 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -50,11 +50,10 @@ public class player_Health4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		bullets = SniperMan4.bulletUsed;
 		// over() runs every frame and can clear the flag again if no losing condition holds.
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			// The bullet count comes from SniperMan4.bulletUsed and must unbox to an int.
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
@@ -66,7 +65,7 @@ public class player_Health4 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -97,15 +96,14 @@ public class player_Health4 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Running out of bullets or time before two kills ends the level; the bullet check wins
 		// when both hold.
-		if (SniperMan4.killing4 < 2 && SniperMan4.zeroBullet == num)
+		if (SniperMan4.killing4 < 2 && SniperMan4.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (SniperMan4.killing4 < 2 && SniperMan4.time_End == num)
+		else if (SniperMan4.killing4 < 2 && SniperMan4.time_End)
 		{
 			// The shorter 1 second delay applies to the time-out case.
 			yield return new WaitForSeconds(1f);

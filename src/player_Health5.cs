@@ -41,8 +41,8 @@ public class player_Health5 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -51,10 +51,9 @@ public class player_Health5 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		// Started every frame; bullets used are neither read nor stored for this stage.
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
@@ -64,7 +63,7 @@ public class player_Health5 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -95,14 +94,13 @@ public class player_Health5 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Without the car hit and with no bullets left, the level ends after 1.2 seconds.
-		if (!Enemy_On_Car.hit_on_car && SniperMan5.zeroBullet == num)
+		if (!Enemy_On_Car.hit_on_car && SniperMan5.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (CollisionWall.missHit == num)
+		else if (CollisionWall.missHit)
 		{
 			yield return new WaitForSeconds(1f);
 			EnemyFire.is_game_over = true;

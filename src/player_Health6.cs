@@ -40,8 +40,8 @@ public class player_Health6 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -50,11 +50,10 @@ public class player_Health6 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		// bullets is read here but not saved for the game-over screen in this level.
 		bullets = SniperMan6.bulletUsed;
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			sniperGun.SendMessage("stopTimer", SendMessageOptions.DontRequireReceiver);
 			gameOver.active = true;
@@ -64,7 +63,7 @@ public class player_Health6 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -95,20 +94,19 @@ public class player_Health6 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Checks run in order: out of bullets, then out of time, both below three kills, then a
 		// wall miss.
-		if (SniperMan6.killing6 < 3 && SniperMan6.zeroBullet == num)
+		if (SniperMan6.killing6 < 3 && SniperMan6.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (SniperMan6.killing6 < 3 && SniperMan6.time_End == num)
+		else if (SniperMan6.killing6 < 3 && SniperMan6.time_End)
 		{
 			yield return new WaitForSeconds(1f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (CollisionWall.missHit == num)
+		else if (CollisionWall.missHit)
 		{
 			yield return new WaitForSeconds(1f);
 			EnemyFire.is_game_over = true;

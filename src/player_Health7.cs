@@ -38,8 +38,8 @@ public class player_Health7 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("kitUsed", 0);
 		resolution = new Vector2(Screen.width, Screen.height);
-		x = (float)Screen.width / 1280f;
-		y = (float)Screen.height / 800f;
+		x = Screen.width / 1280f;
+		y = Screen.height / 800f;
 		curHealth = 100f;
 		PlayerPrefs.GetInt("ON");
 		EnemyFire.is_game_over = false;
@@ -48,11 +48,10 @@ public class player_Health7 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool num = true;
 		bullets = SniperMan7.bulletUsed;
 		// over() runs every frame, so the end flag follows the SniperMan7 state each frame.
 		StartCoroutine(over());
-		if (EnemyFire.is_game_over == num)
+		if (EnemyFire.is_game_over)
 		{
 			// Stores the bullets used when the level ends, for later screens to read.
 			PlayerPrefs.SetInt("bulletUsed", (int)bullets);
@@ -64,7 +63,7 @@ public class player_Health7 : MonoBehaviour
 		{
 			curHealth = 100f;
 		}
-		if ((float)Screen.width != resolution.x || (float)Screen.height != resolution.y)
+		if (Screen.width != resolution.x || Screen.height != resolution.y)
 		{
 			resolution = new Vector2(Screen.width, Screen.height);
 			x = resolution.x / 1280f;
@@ -95,15 +94,14 @@ public class player_Health7 : MonoBehaviour
 
 	public virtual IEnumerator over()
 	{
-		bool num = true;
 		// Fewer than three kills with no bullets ends the level after 1.2 seconds; running out of
 		// time ends it after 1 second.
-		if (SniperMan7.killing7 < 3 && SniperMan7.zeroBullet == num)
+		if (SniperMan7.killing7 < 3 && SniperMan7.zeroBullet)
 		{
 			yield return new WaitForSeconds(1.2f);
 			EnemyFire.is_game_over = true;
 		}
-		else if (SniperMan7.killing7 < 3 && SniperMan7.time_End == num)
+		else if (SniperMan7.killing7 < 3 && SniperMan7.time_End)
 		{
 			yield return new WaitForSeconds(1f);
 			EnemyFire.is_game_over = true;
