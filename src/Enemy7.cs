@@ -55,8 +55,6 @@ public class Enemy7 : MonoBehaviour
         speed = 10;
     }
 
-    static Enemy7() {
-    }
 
     public void Awake() { 
         ME = transform;

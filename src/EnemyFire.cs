@@ -24,8 +24,6 @@ public class EnemyFire : MonoBehaviour
         nextShot = 0.01f;
     }
 
-    static EnemyFire() {
-    }
 
     public void Start() {
         is_game_over = false;

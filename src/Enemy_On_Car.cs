@@ -49,8 +49,6 @@ public class Enemy_On_Car : MonoBehaviour
         speed = 10;
     }
 
-    static Enemy_On_Car() {
-    }
 
     public void Awake() { 
         ME = transform;

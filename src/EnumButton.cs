@@ -28,19 +28,16 @@ public class EnumButton : MonoBehaviour
         // Every touch is checked, so two fingers ending on the button in one frame run the action
         // twice.
         if (Input.touchCount > 0) {
-            var touch0 = new Touch();
-            var enumerator0 = Input.touches.GetEnumerator();
-            while (enumerator0.MoveNext()) {
-                touch0 = (Touch)enumerator0.Current;
-                if (touch0.phase == TouchPhase.Began) {
-                    if (btn_guitexture.HitTest(touch0.position)) {
+            foreach (Touch touch in Input.touches) {
+                if (touch.phase == TouchPhase.Began) {
+                    if (btn_guitexture.HitTest(touch.position)) {
                         btn_guitexture.texture = btn_tex2d[0];
                     }
                 } else {
                     // Only a touch that ends over the button fires, so sliding off cancels the
                     // press, but the pressed texture stays.
-                    if (touch0.phase == TouchPhase.Ended) {
-                        if (btn_guitexture.HitTest(touch0.position)) {
+                    if (touch.phase == TouchPhase.Ended) {
+                        if (btn_guitexture.HitTest(touch.position)) {
                             btn_guitexture.texture = btn_tex2d[1];
                             performAction();
                         }
@@ -60,11 +57,10 @@ public class EnumButton : MonoBehaviour
     }
 
     public void performAction() {
-        var enum0 = btnsType;
         // Any other value of btns does nothing.
-        if (enum0 == btns.Play) {
+        if (btnsType == btns.Play) {
             Application.LoadLevel("SelectLevel");
-        } else if (enum0 == btns.next) {
+        } else if (btnsType == btns.next) {
             Application.LoadLevel("Credits");
         }
     }

@@ -49,31 +49,28 @@ public class GameOver : MonoBehaviour
 
     public void Update() {
         if (Input.touchCount > 0) {
-            var touch0 = new Touch();
-            var enumerator0 = Input.touches.GetEnumerator();
-            while (enumerator0.MoveNext()) {
-                touch0 = (Touch)enumerator0.Current;
-                if (touch0.phase == TouchPhase.Began) {
-                    if (rePlay.HitTest(touch0.position)) {
+            foreach (Touch touch in Input.touches) {
+                if (touch.phase == TouchPhase.Began) {
+                    if (rePlay.HitTest(touch.position)) {
                         if (PlayerPrefs.GetInt("ON") == 0) {
                             audio.PlayOneShot(button_click);
                         }
                         rePlay.texture = rePlaySelectors[1];
-                    } else if (quit.HitTest(touch0.position)) {
+                    } else if (quit.HitTest(touch.position)) {
                         if (PlayerPrefs.GetInt("ON") == 0) {
                             audio.PlayOneShot(button_click);
                         }
                         quit.texture = quitSelectors[1];
                     }
                 } else {
-                    if (touch0.phase == TouchPhase.Ended) {
-                        if (rePlay.HitTest(touch0.position)) {
+                    if (touch.phase == TouchPhase.Ended) {
+                        if (rePlay.HitTest(touch.position)) {
                             // timeScale is reset before loading so the next scene does not start
                             // paused.
                             Time.timeScale = 1;
                             clearData();
                             Application.LoadLevel(Application.loadedLevel);
-                        } else if (quit.HitTest(touch0.position)) {
+                        } else if (quit.HitTest(touch.position)) {
                             Time.timeScale = 1;
                             clearData();
                             Application.LoadLevel("MainMenu");

@@ -77,7 +77,7 @@ public class SniperMan2 : MonoBehaviour
     public string[] Etag = new string[] { "Enemy1", "Enemy2" };
 
     public static System.Object bulletUsed ;
-    System.Object madic_kit;
+    System.Object kitUsed;
 public static int killing2;
 
 public GameObject Win;
@@ -132,7 +132,7 @@ alert = false;
             Application.LoadLevel("MainMenu");
 
         }
-        madic_kit = PlayerPrefs.GetInt("kitUsed");
+        kitUsed = PlayerPrefs.GetInt("kitUsed");
 
 
         // This is the win condition, and it is checked again every frame while it holds.

@@ -81,7 +81,7 @@ public class SniperMan3 : MonoBehaviour
     public string[] Etag = new string[] { "Enemy1", "Enemy2", "Enemy3","Enemy4","Enemy5","Enemy6","Enemy7" };
 
     public static System.Object bulletUsed ;
-    System.Object madic_kit;
+    System.Object kitUsed;
     public static int killing3;
     public float timer;
     public bool timeCounter = true;
@@ -134,7 +134,7 @@ public static bool zeroBullet;
             Application.LoadLevel("MainMenu");
            
         }
-        madic_kit = PlayerPrefs.GetInt("kitUsed");
+        kitUsed = PlayerPrefs.GetInt("kitUsed");
 
         //mission complete when enemy hit before bus
        if (Enemy2.hit_before_bus)
@@ -143,7 +143,7 @@ public static bool zeroBullet;
             // Both values hold boxed ints, so the casts unbox them. kitUsed is written back with
             // the value read from it this frame.
             PlayerPrefs.SetInt("bulletUsed", (int)bulletUsed);
-            PlayerPrefs.SetInt("kitUsed", (int)madic_kit);
+            PlayerPrefs.SetInt("kitUsed", (int)kitUsed);
             stopTimer();
             EnemyFire.is_game_over = true;
 

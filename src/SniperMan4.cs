@@ -77,7 +77,7 @@ public class SniperMan4 : MonoBehaviour
     public GameObject Win;
     [NonSerialized]
     public static object bulletUsed;
-    private object madic_kit;
+    private object kitUsed;
     [NonSerialized]
     public static int killing4;
     public float timer;
@@ -125,13 +125,13 @@ public class SniperMan4 : MonoBehaviour
       }
       if (Application.platform == RuntimePlatform.WindowsPlayer && Input.GetKey(KeyCode.Escape))
         Application.LoadLevel("MainMenu");
-      this.madic_kit = PlayerPrefs.GetInt("kitUsed");
+      this.kitUsed = PlayerPrefs.GetInt("kitUsed");
       // Nothing here clears this condition. Once reached, this block runs every frame, rewriting
       // the same prefs and starting another Winer each time.
       if (SniperMan4.killing4 >= 2)
       {
         PlayerPrefs.SetInt("bulletUsed", (int)SniperMan4.bulletUsed);
-        PlayerPrefs.SetInt("kitUsed", (int)this.madic_kit);
+        PlayerPrefs.SetInt("kitUsed", (int)this.kitUsed);
         this.stopTimer();
         EnemyFire.is_game_over = true;
         Debug.Log("killing4" + SniperMan4.killing4);

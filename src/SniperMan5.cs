@@ -67,7 +67,7 @@ public class SniperMan5 : MonoBehaviour
     public GameObject Win;
     [NonSerialized]
     public static object bulletUsed;
-    private object madic_kit;
+    private object kitUsed;
     [NonSerialized]
     public static int killing5;
     public float timer;
@@ -110,13 +110,13 @@ public class SniperMan5 : MonoBehaviour
         this.timer += Time.deltaTime;
       if (Application.platform == RuntimePlatform.WindowsPlayer && Input.GetKey(KeyCode.Escape))
         Application.LoadLevel("MainMenu");
-      this.madic_kit = PlayerPrefs.GetInt("kitUsed");
+      this.kitUsed = PlayerPrefs.GetInt("kitUsed");
       // The win here depends only on Enemy_On_Car.hit_on_car, not on a kill count. While it stays
       // true, this block repeats every frame.
       if (Enemy_On_Car.hit_on_car)
       {
         PlayerPrefs.SetInt("bulletUsed", (int)SniperMan5.bulletUsed);
-        PlayerPrefs.SetInt("kitUsed", (int)this.madic_kit);
+        PlayerPrefs.SetInt("kitUsed", (int)this.kitUsed);
         this.stopTimer();
         EnemyFire.is_game_over = true;
         Debug.Log("EnemyFire" + EnemyFire.is_game_over);

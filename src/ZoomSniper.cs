@@ -36,20 +36,20 @@ public class ZoomSniper : MonoBehaviour
 			smallView = true;
 			// Selector index 1 is the normal-view image and 0 the zoomed one, so switchSelectors
 			// needs at least two entries.
-			switchView.texture = switchSelectors[1] as Texture2D;
+			switchView.texture = switchSelectors[1];
 			Camera.main.fieldOfView = 70.0f;
 			crosshairTexture.SetActive(false);
 			crosshairTextureSmall.SetActive(true);
 		}
 		if (Input.GetKeyDown ("z")) {
 			if(Pause.isPaused == true || EnemyFire.is_game_over == true) return;
-			switchView.texture = switchSelectors[0] as Texture2D;
+			switchView.texture = switchSelectors[0];
 			Camera.main.fieldOfView = 20.0f;
 			crosshairTexture.SetActive(true);
 			crosshairTextureSmall.SetActive(false);
 		}
 		if (Input.GetKeyUp ("z")) {
-			switchView.texture = switchSelectors[1] as Texture2D;
+			switchView.texture = switchSelectors[1];
 			Camera.main.fieldOfView = 70.0f;
 			crosshairTexture.SetActive(false);
 			crosshairTextureSmall.SetActive(true);			
@@ -67,7 +67,7 @@ public class ZoomSniper : MonoBehaviour
 					if(smallView)
 					{
 						smallView = false;
-						switchView.texture = switchSelectors[0] as Texture2D;
+						switchView.texture = switchSelectors[0];
 						Camera.main.fieldOfView = 20.0f;
 						crosshairTexture.SetActive(true);
 						crosshairTextureSmall.SetActive(false);
@@ -76,7 +76,7 @@ public class ZoomSniper : MonoBehaviour
 					else
 					{
 						smallView = true;
-						switchView.texture = switchSelectors[1] as Texture2D;
+						switchView.texture = switchSelectors[1];
 						Camera.main.fieldOfView = 70.0f;
 						crosshairTexture.SetActive(false);
 						crosshairTextureSmall.SetActive(true);
