@@ -101,18 +101,15 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			System.Int32 num = 0;
-			UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-			System.Int32 length = touches.Length;
 			// Each touch is handled on its own: Began shows the pressed texture of the button
 			// under it, Ended acts on the button under the lift point.
-			while (num < length)
+			foreach (UnityEngine.Touch touch in UnityEngine.Input.touches)
 			{
-				if (touches[num].phase == UnityEngine.TouchPhase.Began)
+				if (touch.phase == UnityEngine.TouchPhase.Began)
 				{
 					// The buttons are tested in a fixed order, load, home, back, next, and only
 					// the first hit counts, so overlapping buttons go to the earlier one.
-					if (this.load.HitTest(touches[num].position))
+					if (this.load.HitTest(touch.position))
 					{
 						if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 						{
@@ -122,7 +119,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						if (this.home.HitTest(touches[num].position))
+						if (this.home.HitTest(touch.position))
 						{
 							if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 							{
@@ -132,7 +129,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							if (this.back.HitTest(touches[num].position))
+							if (this.back.HitTest(touch.position))
 							{
 								if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 								{
@@ -142,7 +139,7 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								if (this.next.HitTest(touches[num].position))
+								if (this.next.HitTest(touch.position))
 								{
 									if (UnityEngine.PlayerPrefs.GetInt("ON") == 0)
 									{
@@ -156,9 +153,9 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					if (touches[num].phase == UnityEngine.TouchPhase.Ended)
+					if (touch.phase == UnityEngine.TouchPhase.Ended)
 					{
-						if (this.load.HitTest(touches[num].position))
+						if (this.load.HitTest(touch.position))
 						{
 							// Starts only missions at or below the unlocked index; i = 2 with
 							// unlocked = 1 does nothing, while i = 1 loads "counterStrike2".
@@ -170,19 +167,19 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							if (this.home.HitTest(touches[num].position))
+							if (this.home.HitTest(touch.position))
 							{
 								UnityEngine.Application.LoadLevel("MainMenu");
 							}
 							else
 							{
-								if (this.back.HitTest(touches[num].position))
+								if (this.back.HitTest(touch.position))
 								{
 									base.StartCoroutine_Auto(this.prev_Mission());
 								}
 								else
 								{
-									if (this.next.HitTest(touches[num].position))
+									if (this.next.HitTest(touch.position))
 									{
 										base.StartCoroutine_Auto(this.next_Misssion());
 									}
@@ -198,7 +195,6 @@ public class SelectLevel : UnityEngine.MonoBehaviour
 						this.next.texture = this.nextSelectors[0];
 					}
 				}
-				num++;
 			}
 		}
 	}
